@@ -1,0 +1,408 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace vcnet01_tcp_client
+{
+	public class Form1 : System.Windows.Forms.Form
+	{
+		// Fields
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Button bt_disconnect;
+		private System.Windows.Forms.Button bt_send;
+		private System.Windows.Forms.Button bt_connect;
+		private System.Windows.Forms.TextBox tb_ip;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.ToolStripStatusLabel sb_status;
+		private System.Windows.Forms.StatusStrip statusStrip1;
+		private System.Windows.Forms.TextBox tb_receive;
+		private System.Windows.Forms.CheckBox cb_CRLF;
+		private System.Windows.Forms.TextBox tb_send;
+		private System.Windows.Forms.TextBox tb_port;
+		private System.ComponentModel.Container components;
+		private System.Net.Sockets.Socket client;
+		private System.Byte[] buffer;
+		
+		// Constructors
+		public Form1()
+		{
+			// If InitializeComponent throws, the partly built form is disposed before the
+			// exception leaves the constructor.
+			bool initialized = false;
+			try
+			{
+				this.InitializeComponent();
+				initialized = true;
+			}
+			finally
+			{
+				if (!initialized)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+		
+		// Methods
+		private void DisposeComponents()
+		{
+			if (this.components != null)
+			{
+				System.IDisposable disposable = this.components;
+				if (disposable != null)
+				{
+					disposable.Dispose();
+				}
+			}
+		}
+		
+		private void InitializeComponent()
+		{
+			this.label3 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.label1 = new System.Windows.Forms.Label();
+			this.bt_disconnect = new System.Windows.Forms.Button();
+			this.bt_send = new System.Windows.Forms.Button();
+			this.bt_connect = new System.Windows.Forms.Button();
+			this.tb_ip = new System.Windows.Forms.TextBox();
+			this.label4 = new System.Windows.Forms.Label();
+			this.sb_status = new System.Windows.Forms.ToolStripStatusLabel();
+			System.Windows.Forms.ToolStripItem[] statusItems = new System.Windows.Forms.ToolStripItem[] { this.sb_status };
+			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+			this.tb_receive = new System.Windows.Forms.TextBox();
+			this.cb_CRLF = new System.Windows.Forms.CheckBox();
+			this.tb_send = new System.Windows.Forms.TextBox();
+			this.tb_port = new System.Windows.Forms.TextBox();
+			this.statusStrip1.SuspendLayout();
+			this.SuspendLayout();
+			this.label3.AutoSize = true;
+			System.Drawing.Point label3Location = new System.Drawing.Point(12, 0x2e);
+			this.label3.Location = label3Location;
+			this.label3.Name = "label3";
+			System.Drawing.Size label3Size = new System.Drawing.Size(0x38, 13);
+			this.label3.Size = label3Size;
+			this.label3.TabIndex = 0x18;
+			this.label3.Text = "Send Text";
+			this.label2.AutoSize = true;
+			System.Drawing.Point label2Location = new System.Drawing.Point(0xda, 5);
+			this.label2.Location = label2Location;
+			this.label2.Name = "label2";
+			System.Drawing.Size label2Size = new System.Drawing.Size(0x1d, 13);
+			this.label2.Size = label2Size;
+			this.label2.TabIndex = 0x17;
+			this.label2.Text = "Port:";
+			this.label1.AutoSize = true;
+			System.Drawing.Point label1Location = new System.Drawing.Point(12, 5);
+			this.label1.Location = label1Location;
+			this.label1.Name = "label1";
+			System.Drawing.Size label1Size = new System.Drawing.Size(0x3d, 13);
+			this.label1.Size = label1Size;
+			this.label1.TabIndex = 0x16;
+			this.label1.Text = "IP Address:";
+			this.bt_disconnect.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Bottom);
+			System.Drawing.Point disconnectLocation = new System.Drawing.Point(0x123, 0xce);
+			this.bt_disconnect.Location = disconnectLocation;
+			this.bt_disconnect.Name = "bt_disconnect";
+			System.Drawing.Size disconnectSize = new System.Drawing.Size(0x55, 0x19);
+			this.bt_disconnect.Size = disconnectSize;
+			this.bt_disconnect.TabIndex = 0x15;
+			this.bt_disconnect.Text = "Disconnect";
+			this.bt_disconnect.UseVisualStyleBackColor = true;
+			this.bt_disconnect.Click += new System.EventHandler(this.bt_disconnect_Click);
+			this.bt_send.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Top);
+			System.Drawing.Point sendLocation = new System.Drawing.Point(0x123, 0x41);
+			this.bt_send.Location = sendLocation;
+			this.bt_send.Name = "bt_send";
+			System.Drawing.Size sendSize = new System.Drawing.Size(0x55, 0x18);
+			this.bt_send.Size = sendSize;
+			this.bt_send.TabIndex = 20;
+			this.bt_send.Text = "Send";
+			this.bt_send.UseVisualStyleBackColor = true;
+			this.bt_send.Click += new System.EventHandler(this.bt_send_Click);
+			this.bt_connect.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Top);
+			System.Drawing.Point connectLocation = new System.Drawing.Point(0x123, 0x13);
+			this.bt_connect.Location = connectLocation;
+			this.bt_connect.Name = "bt_connect";
+			System.Drawing.Size connectSize = new System.Drawing.Size(0x55, 0x16);
+			this.bt_connect.Size = connectSize;
+			this.bt_connect.TabIndex = 0x13;
+			this.bt_connect.Text = "Connect";
+			this.bt_connect.UseVisualStyleBackColor = true;
+			this.bt_connect.Click += new System.EventHandler(this.bt_connect_Click);
+			System.Drawing.Point ipLocation = new System.Drawing.Point(15, 0x15);
+			this.tb_ip.Location = ipLocation;
+			this.tb_ip.Name = "tb_ip";
+			System.Drawing.Size ipSize = new System.Drawing.Size(0xc6, 20);
+			this.tb_ip.Size = ipSize;
+			this.tb_ip.TabIndex = 13;
+			this.label4.AutoSize = true;
+			System.Drawing.Point label4Location = new System.Drawing.Point(12, 0x57);
+			this.label4.Location = label4Location;
+			this.label4.Name = "label4";
+			System.Drawing.Size label4Size = new System.Drawing.Size(0x47, 13);
+			this.label4.Size = label4Size;
+			this.label4.TabIndex = 0x19;
+			this.label4.Text = "Receive Text";
+			this.sb_status.Name = "sb_status";
+			System.Drawing.Size statusLabelSize = new System.Drawing.Size(0x4c, 0x11);
+			this.sb_status.Size = statusLabelSize;
+			this.sb_status.Text = "not connected";
+			System.Drawing.Point statusStripLocation = new System.Drawing.Point(0, 0xf4);
+			this.statusStrip1.Items.AddRange(statusItems);
+			this.statusStrip1.Location = statusStripLocation;
+			this.statusStrip1.Name = "statusStrip1";
+			System.Drawing.Size statusStripSize = new System.Drawing.Size(0x187, 0x16);
+			this.statusStrip1.Size = statusStripSize;
+			this.statusStrip1.TabIndex = 0x12;
+			this.statusStrip1.Text = "statusStrip1";
+			this.tb_receive.Anchor = ((System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Top;
+			System.Drawing.Point receiveLocation = new System.Drawing.Point(14, 0x67);
+			this.tb_receive.Location = receiveLocation;
+			this.tb_receive.Multiline = true;
+			this.tb_receive.Name = "tb_receive";
+			this.tb_receive.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			System.Drawing.Size receiveSize = new System.Drawing.Size(0x101, 0x80);
+			this.tb_receive.Size = receiveSize;
+			this.tb_receive.TabIndex = 0x11;
+			this.cb_CRLF.AutoSize = true;
+			System.Drawing.Point crlfLocation = new System.Drawing.Point(0xda, 0x41);
+			this.cb_CRLF.Location = crlfLocation;
+			this.cb_CRLF.Name = "cb_CRLF";
+			System.Drawing.Size crlfSize = new System.Drawing.Size(0x35, 0x11);
+			this.cb_CRLF.Size = crlfSize;
+			this.cb_CRLF.TabIndex = 0x10;
+			this.cb_CRLF.Text = "CRLF";
+			this.cb_CRLF.UseVisualStyleBackColor = true;
+			System.Drawing.Point sendTextLocation = new System.Drawing.Point(14, 0x3e);
+			this.tb_send.Location = sendTextLocation;
+			this.tb_send.Name = "tb_send";
+			System.Drawing.Size sendTextSize = new System.Drawing.Size(0xc6, 20);
+			this.tb_send.Size = sendTextSize;
+			this.tb_send.TabIndex = 15;
+			this.tb_send.Text = "Message from client";
+			System.Drawing.Point portLocation = new System.Drawing.Point(0xda, 0x15);
+			this.tb_port.Location = portLocation;
+			this.tb_port.Name = "tb_port";
+			System.Drawing.Size portSize = new System.Drawing.Size(0x35, 20);
+			this.tb_port.Size = portSize;
+			this.tb_port.TabIndex = 14;
+			this.tb_port.Text = "8000";
+			System.Drawing.SizeF scaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleDimensions = scaleDimensions;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			System.Drawing.Size clientSize = new System.Drawing.Size(0x187, 0x10a);
+			this.ClientSize = clientSize;
+			this.Controls.Add(this.label3);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.bt_disconnect);
+			this.Controls.Add(this.bt_send);
+			this.Controls.Add(this.bt_connect);
+			this.Controls.Add(this.tb_ip);
+			this.Controls.Add(this.label4);
+			this.Controls.Add(this.statusStrip1);
+			this.Controls.Add(this.tb_receive);
+			this.Controls.Add(this.cb_CRLF);
+			this.Controls.Add(this.tb_send);
+			this.Controls.Add(this.tb_port);
+			this.Name = "Form1";
+			this.Text = "TCP Client";
+			this.statusStrip1.ResumeLayout(false);
+			this.statusStrip1.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+		
+		private void bt_connect_Click(System.Object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (this.tb_ip.Text != "" && this.tb_port.Text != "")
+				{
+					this.buffer = new System.Byte[512];
+					// An InterNetwork socket needs an IPv4 address in tb_ip.
+					this.client = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+					System.Net.IPAddress address = System.Net.IPAddress.Parse(this.tb_ip.Text);
+					int port = int.Parse(this.tb_port.Text);
+					System.Net.IPEndPoint endPoint = new System.Net.IPEndPoint(address, port);
+					// The connection finishes in connectCallback, and the socket is passed along
+					// as the state object. Connect is disabled so a second attempt can't start
+					// while this one is pending.
+					this.client.BeginConnect(endPoint, new System.AsyncCallback(this.connectCallback), this.client);
+					this.bt_connect.Enabled = false;
+				}
+				else
+				{
+					this.sb_status.Text = "IP and Port needed!";
+				}
+			}
+			catch (System.Net.Sockets.SocketException)
+			{
+				this.sb_status.Text = "Connection not possible!";
+			}
+		}
+		
+		private void connectCallback(System.IAsyncResult iar)
+		{
+			try
+			{
+				this.client = (System.Net.Sockets.Socket) iar.AsyncState;
+				this.client.EndConnect(iar);
+				this.sb_status.Text = "Connected!";
+				this.SetButtons(false, true, true);
+				// Starts the receive loop that receiveCallback keeps going.
+				this.client.BeginReceive(this.buffer, 0, 0xff, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
+			}
+			catch (System.Exception exception)
+			{
+				this.disconnect();
+				this.sb_status.Text = "Error while connecting!";
+			}
+		}
+		
+		private void sendCallback(System.IAsyncResult iar)
+		{
+			System.Net.Sockets.Socket socket = null;
+			try
+			{
+				socket = (System.Net.Sockets.Socket) iar.AsyncState;
+				int bytesSent = socket.EndSend(iar);
+			}
+			catch (System.Exception exception)
+			{
+				this.sb_status.Text = "Error while sending";
+			}
+		}
+		
+		private void receiveCallback(System.IAsyncResult iar)
+		{
+			string text = null;
+			int bytesRead;
+			try
+			{
+				bytesRead = this.client.EndReceive(iar);
+				text = System.String.Empty;
+				// Only the bytes actually read are decoded, and ASCII turns any byte above 127
+				// into '?'.
+				text = System.Text.Encoding.ASCII.GetString(this.buffer, 0, bytesRead);
+				this.SetText(text);
+				// The whole 512-byte buffer is cleared before it is reused for the next read.
+				System.Array.Clear(this.buffer, 0, 0x200);
+				// Each completed read starts the next one, so receiving keeps going until a read
+				// fails or returns zero.
+				this.client.BeginReceive(this.buffer, 0, 0x200, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
+			}
+			catch (System.Exception exception)
+			{
+				bytesRead = 0;
+			}
+			// A read of zero bytes means the peer closed its side, and a failed read is treated
+			// the same way; either one ends the connection while the socket still reports
+			// Connected.
+			if ((bytesRead == 0) && this.client.Connected)
+			{
+				this.disconnect();
+			}
+		}
+		
+		private void disconnect()
+		{
+			try
+			{
+				// The buttons go back to the disconnected state first, so they stay that way even
+				// if Shutdown or Close throws.
+				this.SetButtons(true, false, false);
+				this.client.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+				this.client.Close();
+				this.sb_status.Text = "not connected";
+			}
+			catch (System.Exception exception)
+			{
+				this.sb_status.Text = "Not able to disconnect";
+			}
+		}
+		
+		private void bt_send_Click(System.Object sender, System.EventArgs e)
+		{
+			System.Byte[] data = null;
+			if (this.cb_CRLF.Checked)
+			{
+				// On Windows, Environment.NewLine is CR LF, which matches the checkbox label.
+				data = System.Text.Encoding.ASCII.GetBytes(this.tb_send.Text + System.Environment.NewLine);
+			}
+			else
+			{
+				data = System.Text.Encoding.ASCII.GetBytes(this.tb_send.Text);
+			}
+			this.client.BeginSend(data, 0, data.Length, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.sendCallback), this.client);
+		}
+		
+		private void SetText(string receivetext)
+		{
+			// Socket callbacks run off the UI thread, so the call is sent to the form's thread,
+			// and Invoke waits until it finishes.
+			if (this.InvokeRequired)
+			{
+				System.Windows.Forms.Control control = this;
+				Form1.DelegateSetText setTextDelegate = new Form1.DelegateSetText(this.SetText);
+				System.Object[] args = new System.Object[] { receivetext };
+				control.Invoke(setTextDelegate, args);
+			}
+			else
+			{
+				this.tb_receive.Text = this.tb_receive.Text + receivetext;
+			}
+		}
+		
+		private void SetButtons([MarshalAs(UnmanagedType.U1)] bool connectbt, [MarshalAs(UnmanagedType.U1)] bool sendbt, [MarshalAs(UnmanagedType.U1)] bool disconnectbt)
+		{
+			if (this.InvokeRequired)
+			{
+				System.Windows.Forms.Control control = this;
+				Form1.DelegateSetButtons setButtonsDelegate = new Form1.DelegateSetButtons(this.SetButtons);
+				System.Object[] args = new System.Object[] { connectbt, sendbt, disconnectbt };
+				control.Invoke(setButtonsDelegate, args);
+			}
+			else
+			{
+				this.bt_connect.Enabled = connectbt;
+				this.bt_send.Enabled = sendbt;
+				this.bt_disconnect.Enabled = disconnectbt;
+			}
+		}
+		
+		private void bt_disconnect_Click(System.Object sender, System.EventArgs e)
+		{
+			this.disconnect();
+		}
+		
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.DisposeComponents();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+
+		private delegate void DelegateSetButtons([MarshalAs(UnmanagedType.U1)] bool connectbt, [MarshalAs(UnmanagedType.U1)] bool sendbt, [MarshalAs(UnmanagedType.U1)] bool disconnectbt);
+		
+		private delegate void DelegateSetText(string text);
+	}
+}

@@ -1,0 +1,184 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+using System.Net;
+using System.Net.Sockets;
+namespace vcnet02_tcp_server
+{
+ public partial class  Form1 : System.Windows.Forms.Form
+ {
+  public Form1()
+  {
+   InitializeComponent();
+  }
+
+  private delegate void DelegateSetButtons(bool listenbt, bool sendbt, bool disconnectbt);
+
+  private delegate void DelegateSetText(string text);
+
+  private System.Net.Sockets.Socket Listen_Server;
+
+  private System.Net.Sockets.Socket Connection_Server;
+
+  private byte[] buffer;
+  private void bt_listen_Click(object sender, System.EventArgs e)
+  {
+   System.Net.IPEndPoint ipendpoint1 = null;
+   if (tb_port.Text != "")
+   {
+    buffer = new byte[512];
+    sb_status.Text = "Waiting for connection";
+    bt_listen.Enabled = false;
+    bt_disconnect.Enabled = true;
+    Listen_Server = new System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+    // The port text must parse as an int from 0 to 65535, or this line throws.
+    ipendpoint1 = new System.Net.IPEndPoint(System.Net.IPAddress.Any, int.Parse(tb_port.Text));
+    try
+    {
+     Listen_Server.Bind(ipendpoint1);
+    }
+    catch (System.Exception System_Exception1)
+    {
+     sb_status.Text = "ERROR on binding socket";
+    }
+
+    try
+    {
+     // A backlog of one queues at most a single pending client.
+     Listen_Server.Listen(1);
+    }
+    catch (System.Exception System_Exception2)
+    {
+     sb_status.Text = "ERROR on Start Listening";
+    }
+
+    Listen_Server.BeginAccept(new System.AsyncCallback(callback_accept), Listen_Server);
+   }
+  }
+
+  private void callback_accept(System.IAsyncResult ar)
+  {
+   sb_status.Text = "connected";
+   SetButtons(false, true, true);
+   try
+   {
+    Connection_Server = Listen_Server.EndAccept(ar);
+    Connection_Server.BeginReceive(buffer, 0, 511, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(receiveCallback), Connection_Server);
+    // Closing the listener after the first accept limits the tool to one client; another
+    // connection needs another Listen click.
+    Listen_Server.Close();
+   }
+   catch (System.Exception System_Exception3)
+   {
+    sb_status.Text = "not connected";
+   }
+  }
+
+  private void sendCallback(System.IAsyncResult ar)
+  {
+   System.Net.Sockets.Socket socket1 = null;
+   try
+   {
+    socket1 = (System.Net.Sockets.Socket)ar.AsyncState;
+    int i1 = socket1.EndSend(ar);
+   }
+   catch (System.Exception System_Exception4)
+   {
+    sb_status.Text = "Error while sending";
+   }
+
+  }
+
+  private void receiveCallback(System.IAsyncResult ar)
+  {
+   System.String string1 = null;
+   int i2;
+   try
+   {
+    i2 = Connection_Server.EndReceive(ar);
+    string1 = System.String.Empty;
+    // Only the i2 received bytes are decoded, and non-ASCII bytes come out as '?'.
+    string1 = System.Text.Encoding.ASCII.GetString(buffer, 0, i2);
+    SetText(string1);
+    System.Array.Clear(buffer, 0, 512);
+    Connection_Server.BeginReceive(buffer, 0, 512, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(receiveCallback), Connection_Server);
+   }
+   catch (System.Exception System_Exception5)
+   {
+    i2 = 0;
+   }
+
+   // A zero count means the client closed its side, and a failed receive also lands here as zero.
+   if (i2 == 0 && Connection_Server.Connected)
+   {
+    disconnect();
+   }
+  }
+
+  private void disconnect()
+  {
+   try
+   {
+    Connection_Server.Shutdown(SocketShutdown.Both);
+    Connection_Server.Close();
+    sb_status.Text = "not connected";
+    SetButtons(true, false, false);
+   }
+   catch (System.Exception System_Exception6)
+   {
+    sb_status.Text = "Not able to disconnect";
+   }
+  }
+
+  private void bt_send_Click(object sender, System.EventArgs e)
+  {
+   byte[] bytearray1 = null;
+   if (cb_CRLF.Checked)
+    bytearray1 = System.Text.Encoding.ASCII.GetBytes(tb_send.Text + System.Environment.NewLine);
+   else
+    bytearray1 = System.Text.Encoding.ASCII.GetBytes(tb_send.Text);
+   Connection_Server.BeginSend(bytearray1, 0, bytearray1.Length, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(sendCallback), Connection_Server);
+  }
+
+  /// <summary>
+  /// Receive callbacks run off the UI thread, so the text is appended through Invoke.
+  /// </summary>
+  private void SetText(System.String ReceiveText)
+  {
+   if (this.InvokeRequired)
+   {
+    this.Invoke(new DelegateSetText(SetText), ReceiveText);
+   }
+   else
+   {
+    tb_receive.Text = tb_receive.Text + ReceiveText;
+   }
+
+  }
+
+  /// <summary>
+  /// Accept and receive callbacks call this from worker threads, so the button states are set
+  /// through Invoke.
+  /// </summary>
+  private void SetButtons(bool listenbt, bool sendbt, bool disconnectbt)
+  {
+   if (this.InvokeRequired)
+   {
+    this.Invoke(new DelegateSetButtons(SetButtons), listenbt, sendbt, disconnectbt);
+   }
+   else
+   {
+    bt_listen.Enabled = listenbt;
+    bt_send.Enabled = sendbt;
+    bt_disconnect.Enabled = disconnectbt;
+   }
+
+  }
+
+  private void bt_disconnect_Click(object sender, System.EventArgs e)
+  {
+   disconnect();
+  }
+ }
+}
