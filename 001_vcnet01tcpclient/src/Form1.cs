@@ -333,8 +333,8 @@ namespace vcnet01_tcp_client
 			System.Byte[] data = null;
 			if (this.cb_CRLF.Checked)
 			{
-				// On Windows, Environment.NewLine is CR LF, which matches the checkbox label.
-				data = System.Text.Encoding.ASCII.GetBytes(this.tb_send.Text + System.Environment.NewLine);
+				// CR LF as the checkbox label says, whatever the platform's NewLine is.
+				data = System.Text.Encoding.ASCII.GetBytes(this.tb_send.Text + "\r\n");
 			}
 			else
 			{

@@ -135,7 +135,7 @@ namespace vcnet02_tcp_server
   {
    byte[] bytearray1 = null;
    if (cb_CRLF.Checked)
-    bytearray1 = System.Text.Encoding.ASCII.GetBytes(tb_send.Text + System.Environment.NewLine);
+    bytearray1 = System.Text.Encoding.ASCII.GetBytes(tb_send.Text + "\r\n");
    else
     bytearray1 = System.Text.Encoding.ASCII.GetBytes(tb_send.Text);
    Connection_Server.BeginSend(bytearray1, 0, bytearray1.Length, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(sendCallback), Connection_Server);

@@ -25,5 +25,19 @@ namespace vcnet25_boxcntrl_all
             Marshal.FreeHGlobal(ptr);
             return buffer;
         }
+
+        //Copies a byte array into a new instance of the given structure type.
+        public static object ToStruct(byte[] buffer, Type structType)
+        {
+            IntPtr ptr;
+            object structure = null;
+
+            // Marshal byte array into structure
+            ptr = Marshal.AllocHGlobal(Marshal.SizeOf(structType));
+            Marshal.Copy(buffer, 0, ptr, Marshal.SizeOf(structType));
+            structure = Marshal.PtrToStructure(ptr, structType);
+            Marshal.FreeHGlobal(ptr);
+            return structure;
+        }
     }
 }

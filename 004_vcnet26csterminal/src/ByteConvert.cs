@@ -23,5 +23,18 @@ namespace vcnet26_cs_terminal
 
             return data;
         }
+
+        public static Object ToStruct(byte[] buffer, Type structType)
+        {
+            IntPtr ptr;
+            Object structure = null;
+
+            ptr = Marshal.AllocHGlobal(Marshal.SizeOf(structType));
+            Marshal.Copy(buffer, 0, ptr, Marshal.SizeOf(structType));
+            structure = Marshal.PtrToStructure(ptr, structType);
+            Marshal.FreeHGlobal(ptr);
+
+            return structure;
+        }
     }
 }

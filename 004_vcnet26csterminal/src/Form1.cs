@@ -873,9 +873,9 @@ namespace vcnet26_cs_terminal
                 dataString = tb_sendData.Text;
                 if (cb_CRLF.Checked)
                 {
-                    // With the box ticked, Environment.NewLine is appended, which on Windows is CR
-                    // LF. ASCII encoding then turns any non-ASCII character into '?'.
-                    dataString += Environment.NewLine;
+                    // With the box ticked, CR LF is appended on every platform. ASCII encoding
+                    // then turns any non-ASCII character into '?'.
+                    dataString += "\r\n";
                 }
                 data = Encoding.ASCII.GetBytes(dataString);
                 DataClient.Send(data, data.Length, 0);

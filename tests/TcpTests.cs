@@ -1,0 +1,97 @@
+using System.Windows.Forms;
+using Xunit;
+using static tests.Ui;
+
+namespace tests
+{
+    /// <summary>001 (TCP client) and 002 (TCP server) talking to each other over 127.0.0.1.</summary>
+    public class TcpTests
+    {
+        private static vcnet01_tcp_client.Form1 Connect(vcnet02_tcp_server.Form1 server, int port)
+        {
+            var client = Open<vcnet01_tcp_client.Form1>();
+            Type(client, "tb_ip", "127.0.0.1");
+            Type(client, "tb_port", port.ToString());
+            Click(client, "bt_connect");
+            WaitFor(() => Status(client) == "Connected!" && Status(server) == "connected", "the connection");
+            return client;
+        }
+
+        private static vcnet02_tcp_server.Form1 Listen(int port)
+        {
+            var server = Open<vcnet02_tcp_server.Form1>();
+            Type(server, "tb_port", port.ToString());
+            Click(server, "bt_listen");
+            Assert.Equal("Waiting for connection", Status(server));
+            return server;
+        }
+
+        [Fact]
+        public void ClientConnectsToListeningServer()
+        {
+            int port = FreePort();
+            using (var server = Listen(port))
+            using (var client = Connect(server, port))
+            {
+                Assert.True(Get<Button>(client, "bt_send").Enabled);
+                Assert.True(Get<Button>(client, "bt_disconnect").Enabled);
+                Assert.False(Get<Button>(client, "bt_connect").Enabled);
+            }
+        }
+
+        [Fact]
+        public void TextGoesBothWaysWithAndWithoutCrLf()
+        {
+            int port = FreePort();
+            using (var server = Listen(port))
+            using (var client = Connect(server, port))
+            {
+                Type(client, "tb_send", "hello server");
+                Get<CheckBox>(client, "cb_CRLF").Checked = true;
+                Click(client, "bt_send");
+                WaitFor(() => Get<TextBox>(server, "tb_receive").Text == "hello server\r\n", "the server to receive");
+
+                Type(server, "tb_send", "hello client");
+                Get<CheckBox>(server, "cb_CRLF").Checked = false;
+                Click(server, "bt_send");
+                WaitFor(() => Get<TextBox>(client, "tb_receive").Text == "hello client", "the client to receive");
+            }
+        }
+
+        [Fact]
+        public void DisconnectIsNoticedAndServerCanListenAgain()
+        {
+            int port = FreePort();
+            using (var server = Listen(port))
+            {
+                using (var client = Connect(server, port))
+                {
+                    Click(client, "bt_disconnect");
+                    Assert.Equal("not connected", Status(client));
+                    WaitFor(() => Status(server) == "not connected" && Get<Button>(server, "bt_listen").Enabled, "the server to notice");
+
+                    Click(server, "bt_listen");
+                    Assert.Equal("Waiting for connection", Status(server));
+                }
+                Connect(server, port).Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConnectNeedsAnAddressAndReportsARefusedConnection()
+        {
+            using (var client = Open<vcnet01_tcp_client.Form1>())
+            {
+                Type(client, "tb_ip", "");
+                Click(client, "bt_connect");
+                Assert.Equal("IP and Port needed!", Status(client));
+                Assert.True(Get<Button>(client, "bt_connect").Enabled);
+
+                Type(client, "tb_ip", "127.0.0.1");
+                Type(client, "tb_port", FreePort().ToString());
+                Click(client, "bt_connect");
+                WaitFor(() => Status(client) == "Error while connecting!" && Get<Button>(client, "bt_connect").Enabled, "the refused connection");
+            }
+        }
+    }
+}
