@@ -1214,6 +1214,8 @@ namespace vcnet33_webioserver
 			this.Controls.Add(this.StatusStrip1);
 			this.Name = "Form1";
 			this.Text = "WEB-IO ASCII Server";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+			this.Load += new System.EventHandler(this.Form1_Load);
 			this.gb_io.ResumeLayout(false);
 			this.gb_io.PerformLayout();
 			this.GroupBox2.ResumeLayout(false);

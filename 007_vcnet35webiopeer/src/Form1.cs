@@ -101,7 +101,6 @@ namespace vcnet35_webiopeer
             {
                 if (peer != null)
                 {
-                    peer.Shutdown(SocketShutdown.Both);
                     peer.Close();
                     peer = null;
                 }

@@ -1219,6 +1219,8 @@ namespace vcnet35_webiopeer
             this.Controls.Add(this.StatusStrip1);
             this.Name = "Form1";
             this.Text = "WEB-IO ASCII Client";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.Load += new System.EventHandler(this.Form1_Load);
             this.gb_io.ResumeLayout(false);
             this.gb_io.PerformLayout();
             this.GroupBox2.ResumeLayout(false);
