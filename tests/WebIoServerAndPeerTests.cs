@@ -124,6 +124,8 @@ namespace tests
             {
                 DeviceConnects(form, port).Stop();
                 WaitFor(() => Status(form) == "no connection" && !Get<GroupBox>(form, "gb_io").Enabled, "the device to go");
+                // The device comes back a while later, not in the same instant.
+                Pump(300);
                 DeviceConnects(form, port).Stop();
             }
         }
