@@ -129,7 +129,7 @@ namespace stubs
         /// Carries out every command in the text, each starting at "GET /", and returns their
         /// replies. A command with the wrong password, or one it does not know, gets no reply.
         /// </summary>
-        public List<string> Handle(string text)
+        private List<string> Handle(string text)
         {
             List<string> replies = new List<string>();
             foreach (string command in text.Split(new string[] { "GET /" }, StringSplitOptions.RemoveEmptyEntries))
