@@ -28,8 +28,8 @@ namespace stubs
             record[10] = 0x03;    // bits: 8 data bits, 1 stop bit, no parity
             record[27] = 0x03;    // f_flags 0xF303, low byte first: handshake none
             record[28] = 0xF3;
-            dataListener = new TcpListener(IPAddress.Any, dataPort);
-            controlListener = new TcpListener(IPAddress.Any, controlPort);
+            dataListener = new TcpListener(IPAddress.Loopback, dataPort);
+            controlListener = new TcpListener(IPAddress.Loopback, controlPort);
         }
 
         public int ControlPort { get { return ((IPEndPoint)controlListener.LocalEndpoint).Port; } }

@@ -43,7 +43,7 @@ namespace stubs
         /// <summary>Listens on the port and serves its clients one after another.</summary>
         public void StartServer(int port)
         {
-            listener = new TcpListener(IPAddress.Any, port);
+            listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             Run(() =>
@@ -68,7 +68,7 @@ namespace stubs
         public void StartUdp(int port)
         {
             socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            socket.Bind(new IPEndPoint(IPAddress.Any, port));
+            socket.Bind(new IPEndPoint(IPAddress.Loopback, port));
             Port = ((IPEndPoint)socket.LocalEndPoint).Port;
             Run(() =>
             {
