@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 using static tests.Ui;
@@ -78,6 +80,19 @@ namespace tests
         }
 
         [Fact]
+        public void SendWaitsForAConnection()
+        {
+            using (var server = Open<vcnet02_tcp_server.Form1>())
+            using (var client = Open<vcnet01_tcp_client.Form1>())
+            {
+                Click(server, "bt_send");
+                Click(client, "bt_send");
+                Assert.False(Get<Button>(server, "bt_send").Enabled);
+                Assert.False(Get<Button>(client, "bt_send").Enabled);
+            }
+        }
+
+        [Fact]
         public void ConnectNeedsAnAddressAndReportsARefusedConnection()
         {
             using (var client = Open<vcnet01_tcp_client.Form1>())
@@ -87,10 +102,50 @@ namespace tests
                 Assert.Equal("IP and Port needed!", Status(client));
                 Assert.True(Get<Button>(client, "bt_connect").Enabled);
 
+                foreach (string[] address in new[] { new[] { "127.0.0.300", "8000" }, new[] { "127.0.0.1", "99999" } })
+                {
+                    Type(client, "tb_ip", address[0]);
+                    Type(client, "tb_port", address[1]);
+                    Click(client, "bt_connect");
+                    Assert.Equal("Connection not possible!", Status(client));
+                    Assert.True(Get<Button>(client, "bt_connect").Enabled);
+                }
+
                 Type(client, "tb_ip", "127.0.0.1");
                 Type(client, "tb_port", FreePort().ToString());
                 Click(client, "bt_connect");
                 WaitFor(() => Status(client) == "Error while connecting!" && Get<Button>(client, "bt_connect").Enabled, "the refused connection");
+            }
+        }
+
+        [Fact]
+        public void ListenReportsABadPortAndAPortInUse()
+        {
+            TcpListener other = new TcpListener(IPAddress.Any, 0);
+            other.Start();
+            using (var server = Open<vcnet02_tcp_server.Form1>())
+            {
+                foreach (string port in new[] { "80a", ((IPEndPoint)other.LocalEndpoint).Port.ToString() })
+                {
+                    Type(server, "tb_port", port);
+                    Click(server, "bt_listen");
+                    Assert.Equal("ERROR on binding socket", Status(server));
+                    Assert.True(Get<Button>(server, "bt_listen").Enabled);
+                }
+            }
+            other.Stop();
+        }
+
+        [Fact]
+        public void DisconnectWhileWaitingStopsListening()
+        {
+            int port = FreePort();
+            using (var server = Listen(port))
+            {
+                Click(server, "bt_disconnect");
+                Assert.Equal("not connected", Status(server));
+                Assert.True(Get<Button>(server, "bt_listen").Enabled);
+                Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));
             }
         }
     }

@@ -82,8 +82,13 @@ namespace tests
             return port;
         }
 
+        /// <summary>
+        /// Opens a form with cross-thread checks on, as under a debugger, so a control touched
+        /// from a socket callback's thread throws instead of passing unseen.
+        /// </summary>
         public static T Open<T>() where T : Form, new()
         {
+            Control.CheckForIllegalCrossThreadCalls = true;
             T form = new T();
             form.Show();
             Application.DoEvents();

@@ -114,6 +114,7 @@ namespace vcnet01_tcp_client
 			this.bt_disconnect.TabIndex = 0x15;
 			this.bt_disconnect.Text = "Disconnect";
 			this.bt_disconnect.UseVisualStyleBackColor = true;
+			this.bt_disconnect.Enabled = false;
 			this.bt_disconnect.Click += new System.EventHandler(this.bt_disconnect_Click);
 			this.bt_send.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Top);
 			System.Drawing.Point sendLocation = new System.Drawing.Point(0x123, 0x41);
@@ -124,6 +125,7 @@ namespace vcnet01_tcp_client
 			this.bt_send.TabIndex = 20;
 			this.bt_send.Text = "Send";
 			this.bt_send.UseVisualStyleBackColor = true;
+			this.bt_send.Enabled = false;
 			this.bt_send.Click += new System.EventHandler(this.bt_send_Click);
 			this.bt_connect.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Top);
 			System.Drawing.Point connectLocation = new System.Drawing.Point(0x123, 0x13);
@@ -242,8 +244,13 @@ namespace vcnet01_tcp_client
 					this.sb_status.Text = "IP and Port needed!";
 				}
 			}
-			catch (System.Net.Sockets.SocketException)
+			catch (System.Exception)
 			{
+				// A malformed address or port lands here too; the socket made for it is closed.
+				if (this.client != null)
+				{
+					this.client.Close();
+				}
 				this.sb_status.Text = "Connection not possible!";
 			}
 		}
@@ -254,7 +261,7 @@ namespace vcnet01_tcp_client
 			{
 				this.client = (System.Net.Sockets.Socket) iar.AsyncState;
 				this.client.EndConnect(iar);
-				this.sb_status.Text = "Connected!";
+				this.SetStatus("Connected!");
 				this.SetButtons(false, true, true);
 				// Starts the receive loop that receiveCallback keeps going.
 				this.client.BeginReceive(this.buffer, 0, 0xff, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
@@ -262,7 +269,7 @@ namespace vcnet01_tcp_client
 			catch (System.Exception exception)
 			{
 				this.disconnect();
-				this.sb_status.Text = "Error while connecting!";
+				this.SetStatus("Error while connecting!");
 			}
 		}
 		
@@ -276,7 +283,7 @@ namespace vcnet01_tcp_client
 			}
 			catch (System.Exception exception)
 			{
-				this.sb_status.Text = "Error while sending";
+				this.SetStatus("Error while sending");
 			}
 		}
 		
@@ -296,7 +303,10 @@ namespace vcnet01_tcp_client
 				System.Array.Clear(this.buffer, 0, 0x200);
 				// Each completed read starts the next one, so receiving keeps going until a read
 				// fails or returns zero.
-				this.client.BeginReceive(this.buffer, 0, 0x200, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
+				if (bytesRead > 0)
+				{
+					this.client.BeginReceive(this.buffer, 0, 0x200, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
+				}
 			}
 			catch (System.Exception exception)
 			{
@@ -316,15 +326,18 @@ namespace vcnet01_tcp_client
 			try
 			{
 				// The buttons go back to the disconnected state first, so they stay that way even
-				// if Shutdown or Close throws.
+				// if Close throws.
 				this.SetButtons(true, false, false);
-				this.client.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+				if (this.client.Connected)
+				{
+					this.client.Shutdown(System.Net.Sockets.SocketShutdown.Both);
+				}
 				this.client.Close();
-				this.sb_status.Text = "not connected";
+				this.SetStatus("not connected");
 			}
 			catch (System.Exception exception)
 			{
-				this.sb_status.Text = "Not able to disconnect";
+				this.SetStatus("Not able to disconnect");
 			}
 		}
 		
@@ -360,6 +373,22 @@ namespace vcnet01_tcp_client
 			}
 		}
 		
+		private void SetStatus(string statustext)
+		{
+			// Like SetText; once the form is closed it has no window left to invoke on.
+			if (this.InvokeRequired && this.IsHandleCreated)
+			{
+				System.Windows.Forms.Control control = this;
+				Form1.DelegateSetText setStatusDelegate = new Form1.DelegateSetText(this.SetStatus);
+				System.Object[] args = new System.Object[] { statustext };
+				control.Invoke(setStatusDelegate, args);
+			}
+			else
+			{
+				this.sb_status.Text = statustext;
+			}
+		}
+		
 		private void SetButtons([MarshalAs(UnmanagedType.U1)] bool connectbt, [MarshalAs(UnmanagedType.U1)] bool sendbt, [MarshalAs(UnmanagedType.U1)] bool disconnectbt)
 		{
 			if (this.InvokeRequired)
@@ -388,6 +417,10 @@ namespace vcnet01_tcp_client
 			{
 				try
 				{
+					if (this.client != null)
+					{
+						this.client.Close();
+					}
 					this.DisposeComponents();
 				}
 				finally

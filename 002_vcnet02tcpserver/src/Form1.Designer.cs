@@ -77,6 +77,7 @@ namespace vcnet02_tcp_server
    this.bt_disconnect.TabIndex = 20;
    this.bt_disconnect.Text = "Disconnect";
    this.bt_disconnect.UseVisualStyleBackColor = true;
+   this.bt_disconnect.Enabled = false;
    this.bt_disconnect.Click += new System.EventHandler(this.bt_disconnect_Click);
    //
    // bt_send
@@ -88,6 +89,7 @@ namespace vcnet02_tcp_server
    this.bt_send.TabIndex = 19;
    this.bt_send.Text = "Send";
    this.bt_send.UseVisualStyleBackColor = true;
+   this.bt_send.Enabled = false;
    this.bt_send.Click += new System.EventHandler(this.bt_send_Click);
    //
    // tb_port

@@ -32,15 +32,18 @@ namespace vcnet02_tcp_server
     bt_listen.Enabled = false;
     bt_disconnect.Enabled = true;
     Listen_Server = new System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-    // The port text must parse as an int from 0 to 65535, or this line throws.
-    ipendpoint1 = new System.Net.IPEndPoint(System.Net.IPAddress.Any, int.Parse(tb_port.Text));
     try
     {
+     // The port text must parse as an int from 0 to 65535, or this line throws.
+     ipendpoint1 = new System.Net.IPEndPoint(System.Net.IPAddress.Any, int.Parse(tb_port.Text));
      Listen_Server.Bind(ipendpoint1);
     }
     catch (System.Exception System_Exception1)
     {
      sb_status.Text = "ERROR on binding socket";
+     Listen_Server.Close();
+     SetButtons(true, false, false);
+     return;
     }
 
     try
@@ -59,11 +62,11 @@ namespace vcnet02_tcp_server
 
   private void callback_accept(System.IAsyncResult ar)
   {
-   sb_status.Text = "connected";
-   SetButtons(false, true, true);
    try
    {
     Connection_Server = Listen_Server.EndAccept(ar);
+    SetStatus("connected");
+    SetButtons(false, true, true);
     Connection_Server.BeginReceive(buffer, 0, 511, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(receiveCallback), Connection_Server);
     // Closing the listener after the first accept limits the tool to one client; another
     // connection needs another Listen click.
@@ -71,7 +74,7 @@ namespace vcnet02_tcp_server
    }
    catch (System.Exception System_Exception3)
    {
-    sb_status.Text = "not connected";
+    SetStatus("not connected");
    }
   }
 
@@ -85,7 +88,7 @@ namespace vcnet02_tcp_server
    }
    catch (System.Exception System_Exception4)
    {
-    sb_status.Text = "Error while sending";
+    SetStatus("Error while sending");
    }
 
   }
@@ -102,7 +105,8 @@ namespace vcnet02_tcp_server
     string1 = System.Text.Encoding.ASCII.GetString(buffer, 0, i2);
     SetText(string1);
     System.Array.Clear(buffer, 0, 512);
-    Connection_Server.BeginReceive(buffer, 0, 512, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(receiveCallback), Connection_Server);
+    if (i2 > 0)
+     Connection_Server.BeginReceive(buffer, 0, 512, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(receiveCallback), Connection_Server);
    }
    catch (System.Exception System_Exception5)
    {
@@ -120,14 +124,20 @@ namespace vcnet02_tcp_server
   {
    try
    {
-    Connection_Server.Shutdown(SocketShutdown.Both);
-    Connection_Server.Close();
-    sb_status.Text = "not connected";
+    // A listener still waiting for a client is stopped; after an accept it is closed already.
+    Listen_Server.Close();
+    if (Connection_Server != null)
+    {
+     if (Connection_Server.Connected)
+      Connection_Server.Shutdown(SocketShutdown.Both);
+     Connection_Server.Close();
+    }
+    SetStatus("not connected");
     SetButtons(true, false, false);
    }
    catch (System.Exception System_Exception6)
    {
-    sb_status.Text = "Not able to disconnect";
+    SetStatus("Not able to disconnect");
    }
   }
 
@@ -153,6 +163,22 @@ namespace vcnet02_tcp_server
    else
    {
     tb_receive.Text = tb_receive.Text + ReceiveText;
+   }
+
+  }
+
+  /// <summary>
+  /// Like SetText; once the form is closed it has no window left to invoke on.
+  /// </summary>
+  private void SetStatus(System.String StatusText)
+  {
+   if (this.InvokeRequired && this.IsHandleCreated)
+   {
+    this.Invoke(new DelegateSetText(SetStatus), StatusText);
+   }
+   else
+   {
+    sb_status.Text = StatusText;
    }
 
   }
