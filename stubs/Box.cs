@@ -36,10 +36,11 @@ namespace stubs
 
         public int DataPort { get { return ((IPEndPoint)dataListener.LocalEndpoint).Port; } }
 
-        /// <summary>A copy of the settings record the box holds now.</summary>
+        /// <summary>A copy of the settings record the box holds now; set, it stands for settings made at the box.</summary>
         public byte[] Record
         {
             get { lock (gate) { return (byte[])record.Clone(); } }
+            set { lock (gate) { Array.Copy(value, record, RecordSize); } }
         }
 
         public void Start()

@@ -105,15 +105,43 @@ namespace tests
             }
         }
 
+        /// <summary>The box holds a handshake of its own; Set with "special" shown changes the baud rate and keeps it.</summary>
+        private void AssertSetKeepsASpecialHandshake(Func<Form> open, string set)
+        {
+            byte[] record = box.Record;
+            record[27] = 0x01;
+            record[28] = 0x1E;
+            box.Record = record;
+            using (var form = open())
+            {
+                Assert.Equal("special", Get<ComboBox>(form, "co_handshake").Text);
+                Get<ComboBox>(form, "co_baudrate").SelectedItem = "19200";
+                Click(form, set);
+                WaitFor(() => (box.Record[9] & 0x1f) == 2, "the box to take the baud rate");
+                Assert.Equal(0x1E01, HeldFlags());
+            }
+        }
+
         [Fact]
-        public void BoxControlSpecialHandshakeIsHeldAndReadBack()
+        public void BoxControlSetKeepsASpecialHandshake()
+        {
+            AssertSetKeepsASpecialHandshake(OpenBoxControl, "bt_setBaud");
+        }
+
+        [Fact]
+        public void TerminalSetKeepsASpecialHandshake()
+        {
+            AssertSetKeepsASpecialHandshake(OpenTerminal, "bt_set");
+        }
+
+        [Fact]
+        public void BoxControlKeepsTheSettingsShownWhenTheBoxCloses()
         {
             using (var form = OpenBoxControl())
             {
-                Get<ComboBox>(form, "co_handshake").SelectedItem = "special";
-                Click(form, "bt_setBaud");
-                WaitFor(() => HeldFlags() == 0xC300, "the box to take the flags");
-                Assert.Equal("special", ReadBack(form)[4]);
+                box.Stop();
+                WaitFor(() => Status(form) == "No Connection", "the box to close");
+                Assert.Equal(new[] { "9600", "none", "8", "1", "none" }, Lists(form));
             }
         }
 

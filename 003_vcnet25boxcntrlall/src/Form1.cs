@@ -32,6 +32,7 @@ namespace vcnet25_boxcntrl_all
         private Socket Tcp_Client;
 
         private delegate void DelegateSub();
+        private delegate void DelegateSetStatus(string text);
 
         private boxcntrl receivedProperties;
         private byte[] receivebuffer;
@@ -353,8 +354,6 @@ namespace vcnet25_boxcntrl_all
         private void bt_connect_Click(object sender, EventArgs e)
         {
             IPEndPoint iep = null;
-            //Create Socket
-            Tcp_Client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             // An invalid address or port text makes Parse throw here, which only sets the status
             // text.
             try
@@ -415,16 +414,16 @@ namespace vcnet25_boxcntrl_all
                 }
                 catch (Exception)
                 {
-                    // This runs on the socket callback thread, not through Invoke like the other
-                    // control updates.
-                    this.sb_status.Text = "Error while sending";
+                    // This runs on the socket callback thread, so the status goes through
+                    // setStatus like the other control updates.
+                    this.setStatus("Error while sending");
                 }
             }
             catch (Exception)
             {
                 //close all connections & streams
                 this.closeconnection();
-                this.sb_status.Text = "Error while connecting!";
+                this.setStatus("Error while connecting!");
             }
         }
 
@@ -445,9 +444,11 @@ namespace vcnet25_boxcntrl_all
                     readcount = Tcp_Client.EndReceive(ar);
                     //set Form1 text to the received data (calls method setText())
                     //for connecting client, the data received should be the actual boxcontrol settings
-                    this.Invoke(new DelegateSub(setText));
+                    //only a whole record is shown; zero bytes mean the box has closed
+                    if (readcount == this.receivebuffer.Length)
+                        this.Invoke(new DelegateSub(setText));
                     //clear buffer
-                    Array.Clear(this.receivebuffer, 0, (int)(this.receivebuffer.Length-1));
+                    Array.Clear(this.receivebuffer, 0, this.receivebuffer.Length);
                     //wait for new data (again callback to callback_readdata)
                     this.Tcp_Client.BeginReceive(this.receivebuffer, 0, 30, SocketFlags.None, new AsyncCallback(callback_readdata), this.Tcp_Client);
                 }
@@ -471,14 +472,14 @@ namespace vcnet25_boxcntrl_all
             //close Tcp_Client-connction, if already closed ignore exception
             try
             {
-                // Shutdown throws if the socket is not connected; the catch then skips Close as
-                // well.
-                Tcp_Client.Shutdown(SocketShutdown.Both);
+                // Shutdown throws if the socket is not connected, so it is left out then.
+                if (Tcp_Client.Connected)
+                    Tcp_Client.Shutdown(SocketShutdown.Both);
                 Tcp_Client.Close();
             }
             catch (Exception)
             {
-                this.sb_status.Text = "Not able to disconnect";
+                this.setStatus("Not able to disconnect");
             }
 
             //change controls in form to disconnected state
@@ -540,8 +541,17 @@ namespace vcnet25_boxcntrl_all
         {
             this.bt_connect.Enabled = true;
             this.bt_disconnect.Enabled = false;
-            this.bt_setBaud.Enabled = true;
+            this.bt_setBaud.Enabled = false;
             this.sb_status.Text = "No Connection";
+        }
+
+        //Sets the status text; socket callbacks hand it to the UI thread, unless the form is closed
+        private void setStatus(string text)
+        {
+            if (this.InvokeRequired && this.IsHandleCreated)
+                this.Invoke(new DelegateSetStatus(setStatus), text);
+            else
+                this.sb_status.Text = text;
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -640,8 +650,9 @@ namespace vcnet25_boxcntrl_all
                 }
 
                 //set handshake flags
-                //reset stuff apart from data bit
-                myBoxctr.f_flags = (ushort)(0xC300);
+                //reset stuff apart from data bit; a special handshake is kept as received
+                if (this.co_handshake.Text != "special")
+                    myBoxctr.f_flags = (ushort)(0xC300);
 
 
 
@@ -654,8 +665,7 @@ namespace vcnet25_boxcntrl_all
                     // order; reordering them changes what is sent.
                     case 0: //none
                         myBoxctr.f_flags = (ushort)(myBoxctr.f_flags | 0x3003);
-                        // For "special" or no selection no case matches and f_flags is sent as
-                        // 0xC300.
+                        // For "special" no case matches and f_flags is sent as received.
                         break;
                     case 1: //hardware
                         myBoxctr.f_flags = (ushort)(myBoxctr.f_flags | 0x0091);

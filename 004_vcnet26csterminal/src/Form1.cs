@@ -30,6 +30,7 @@ namespace vcnet26_cs_terminal
 	public class Form1 : System.Windows.Forms.Form
 	{
         private delegate void DelegateSub();
+        private delegate void DelegateSetStatus(string text);
         internal System.Windows.Forms.TextBox tb_receiveData;
         internal System.Windows.Forms.Label Label9;
         internal System.Windows.Forms.ComboBox co_handshake;
@@ -512,13 +513,13 @@ namespace vcnet26_cs_terminal
                 }
                 catch (Exception)
                 {
-                    sb_status.Text = "Error while sending";
+                    setStatus("Error while sending");
                 }
             }
             catch (Exception)
             {
                 closeconnection();
-                sb_status.Text = "Error while connecting to Control-Port!";
+                setStatus("Error while connecting to Control-Port!");
             }
         }
 
@@ -543,7 +544,7 @@ namespace vcnet26_cs_terminal
             catch (Exception)
             {
                 closeconnection();
-                sb_status.Text = "Error while connecting to Remote-Port!";
+                setStatus("Error while connecting to Remote-Port!");
             }
         }
 
@@ -562,11 +563,15 @@ namespace vcnet26_cs_terminal
                     read = ControlClient.EndReceive(ar);
 
                     // setControl reads ControlReceivebuffer on the UI thread. Invoke blocks until
-                    // it returns, so the buffer is cleared and reused only afterwards.
-                    this.Invoke(new DelegateSub(setControl));
+                    // it returns, so the buffer is cleared and reused only afterwards. Only a
+                    // whole telegram is shown; zero bytes mean the box has closed.
+                    if (read == ControlReceivebuffer.Length)
+                    {
+                        this.Invoke(new DelegateSub(setControl));
+                    }
 
                     //Array löschen damit nicht nach mehrmaligem empfang die Reste der Telegramme auf der V24-Schnittstelle erkannt und verarbeitet wird
-                    Array.Clear(ControlReceivebuffer, 0, 29);
+                    Array.Clear(ControlReceivebuffer, 0, ControlReceivebuffer.Length);
                     ControlClient.BeginReceive(ControlReceivebuffer, 0, 30, 0, new AsyncCallback(callback_ControlConnection_readdata), ControlClient);
                 }
                 catch (Exception )
@@ -593,7 +598,7 @@ namespace vcnet26_cs_terminal
                     // A return of 0 means the peer closed the connection.
                     read = DataClient.EndReceive(ar);
 
-                    DataReceiveString = Encoding.ASCII.GetString(DataReceiveBuffer);
+                    DataReceiveString = Encoding.ASCII.GetString(DataReceiveBuffer, 0, read);
                     // DataReceiveString is handed to the UI thread through a field, and Invoke
                     // waits for setText before the buffer is cleared.
                     this.Invoke(new DelegateSub(setText));
@@ -638,7 +643,7 @@ namespace vcnet26_cs_terminal
             }
             catch (Exception)
             {
-                sb_status.Text = "Not able to disconnect";
+                setStatus("Not able to disconnect");
             }
 
             // Button states are always reset, even when closing failed. Invoke makes this usable
@@ -650,6 +655,19 @@ namespace vcnet26_cs_terminal
         {
             // ruft die Methode zum trennen auf wenn der Button gendrückt wird.
             closeconnection();
+        }
+
+        private void setStatus(string text)
+        {
+            // Socket callbacks hand the status to the UI thread, unless the form is closed.
+            if (this.InvokeRequired && this.IsHandleCreated)
+            {
+                this.Invoke(new DelegateSetStatus(setStatus), text);
+            }
+            else
+            {
+                sb_status.Text = text;
+            }
         }
 
         private void set_enable()
@@ -830,9 +848,12 @@ namespace vcnet26_cs_terminal
                 }
 
                 // The whole flag word is rebuilt from this base, so flags received from the device
-                // are not carried over. Handshake index 3 ("special") or no selection adds nothing
-                // and sends the base alone.
-                sendProperties.f_flags = 49920;
+                // are not carried over, except a "special" handshake, which is sent as received.
+                // No selection adds nothing and sends the base alone.
+                if (co_handshake.Text != "special")
+                {
+                    sendProperties.f_flags = 49920;
+                }
                 //hier das Handshake-Flag nach dem Index der ComboBox setzen
                 selectedindex = co_handshake.SelectedIndex;
                 switch (selectedindex)
