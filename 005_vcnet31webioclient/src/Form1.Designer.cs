@@ -123,6 +123,7 @@ namespace vcnet31_webioclient
             // Timer_polling
             // 
             this.Timer_polling.Enabled = true;
+            this.Timer_polling.Interval = 250;
             this.Timer_polling.Tick += new System.EventHandler(this.Timer_polling_Tick);
             // 
             // Label7

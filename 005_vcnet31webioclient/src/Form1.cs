@@ -18,6 +18,7 @@ namespace vcnet31_webioclient
         private byte[] receiveBuffer;
         private String receiveString;
         delegate void DelegateSub();
+        delegate void DelegateStatus(String text);
 
         private void Form1_Load(object sender, EventArgs e)
         {
@@ -54,7 +55,7 @@ namespace vcnet31_webioclient
             try
             {
                 TCP_Client.EndConnect(ar);
-                sb_status.Text = "connected";
+                setStatus("connected");
                 // Add delegate to enable activefunction
                 this.Invoke(new DelegateSub(disconnectenable));
                 receiveBuffer = new Byte[512];
@@ -63,7 +64,7 @@ namespace vcnet31_webioclient
             catch (Exception)
             {
                 closeConnection();
-                sb_status.Text = "Error while connecting!";
+                setStatus("Error while connecting!");
             }
        }
 
@@ -80,12 +81,14 @@ namespace vcnet31_webioclient
                     // Clear bytearray
                     Array.Clear(receiveBuffer, 0, 512);
                     this.Invoke(new DelegateSub(evaluateResponse));
-                    TCP_Client.BeginReceive(receiveBuffer, 0, 512, SocketFlags.None, new AsyncCallback(callback_receive), TCP_Client);
+                    // Zero bytes mean the device has closed; no further receive then
+                    if (receivedBytes > 0)
+                        TCP_Client.BeginReceive(receiveBuffer, 0, 512, SocketFlags.None, new AsyncCallback(callback_receive), TCP_Client);
                 }
             }
             catch (Exception)
             {
-                sb_status.Text = "Error while receiving!";
+                setStatus("Error while receiving!");
             }
             if (receivedBytes == 0)
             {
@@ -97,21 +100,31 @@ namespace vcnet31_webioclient
         {
             try
             {
-                if (TCP_Client != null && TCP_Client.Connected)
+                if (TCP_Client != null)
                 {
-                    TCP_Client.Shutdown(SocketShutdown.Both);
+                    if (TCP_Client.Connected)
+                        TCP_Client.Shutdown(SocketShutdown.Both);
                     TCP_Client.Close();
                     TCP_Client = null;
                 }
-                sb_status.Text = "no connection";
+                setStatus("no connection");
                 // Add delegate to enable and disable activefunctions
                 this.Invoke(new DelegateSub(connectenable));
             }
             catch (Exception)
             {
-                sb_status.Text = "Error while disconnecting!";
+                setStatus("Error while disconnecting!");
             }
         }
+
+       // Socket callbacks hand the status to the UI thread, unless the form is closed
+       private void setStatus(String text)
+       {
+           if (this.InvokeRequired && this.IsHandleCreated)
+               this.Invoke(new DelegateStatus(setStatus), text);
+           else
+               sb_status.Text = text;
+       }
 
        private void disconnectenable()
        {
@@ -137,17 +150,17 @@ namespace vcnet31_webioclient
                     case 'c':     //counter
                         if ((receiveString.Substring(7, 1) == "0") )
                         {
-                            ed_counter0.Text = receiveString.Substring(9, receiveString.Length - 10); 
+                            ed_counter0.Text = receiveString.Substring(9).TrimEnd('\0'); 
                         }
                         if ((receiveString.Substring(7, 1) == "1") )
                         {
-                            ed_counter1.Text = receiveString.Substring(9, receiveString.Length - 10); 
+                            ed_counter1.Text = receiveString.Substring(9).TrimEnd('\0'); 
                         }
                         if ((receiveString.Substring(7, 1) == ";"))              //all counters
                         {
                             int pos = receiveString.IndexOf(";",8);
                             ed_counter0.Text = receiveString.Substring(8, pos-8);
-                            ed_counter1.Text = receiveString.Substring(pos + 1, receiveString.Length - pos - 1); 
+                            ed_counter1.Text = receiveString.Substring(pos + 1).TrimEnd('\0'); 
                         }
                         break;
                     case 'i':   // input

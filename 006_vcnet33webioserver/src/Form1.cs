@@ -1192,6 +1192,7 @@ namespace vcnet33_webioserver
 			// Timer_polling
 			// 
 			this.Timer_polling.Enabled = true;
+			this.Timer_polling.Interval = 250;
 			this.Timer_polling.Tick += new System.EventHandler(this.Timer_polling_Tick);
 			// 
 			// StatusStrip1
@@ -1246,18 +1247,18 @@ namespace vcnet33_webioserver
 			{
 				// Accept the connection.
 				TCP_Server = TCP_Listener.EndAccept(ar);
-				sb_status.Text = "connected";
+				setStatus("connected");
 				this.Invoke(new DelegateSub(Listendisable));
 				this.Invoke(new DelegateSub(controlsenable));
 
 				receiveBuffer = new byte[512];
 				TCP_Server.BeginReceive(receiveBuffer,0,512,SocketFlags.None,new AsyncCallback(callback_receive),TCP_Server);
 			
-				// read all outputs
-				sendCmd("GET /output?PW=" + ed_Password.Text + "&");
+				// read all outputs, on the UI thread that the password box belongs to
+				this.Invoke(new EventHandler(bt_outputs_read_Click), this, EventArgs.Empty);
 
 				// read all counters
-				sendCmd("GET /counter?PW=" + ed_Password.Text + "&");
+				this.Invoke(new EventHandler(bt_conter_readall_Click), this, EventArgs.Empty);
 				
 			} 
 			catch (ObjectDisposedException) 
@@ -1266,7 +1267,7 @@ namespace vcnet33_webioserver
 			catch (Exception) 
 			{
 				closeConnection();
-				sb_status.Text = "Error while connecting!";
+				setStatus("Error while connecting!");
 			}
 		}
 
@@ -1282,12 +1283,14 @@ namespace vcnet33_webioserver
 					receiveString = Encoding.ASCII.GetString(receiveBuffer);
 					Array.Clear(receiveBuffer,0,512);
 					this.Invoke(new DelegateSub(evaluateResponse));
-				    TCP_Server.BeginReceive(receiveBuffer,0,512,SocketFlags.None,new AsyncCallback(callback_receive),TCP_Server);
+					// zero bytes: the device has closed, no further receive
+					if (recvBytes > 0)
+						TCP_Server.BeginReceive(receiveBuffer,0,512,SocketFlags.None,new AsyncCallback(callback_receive),TCP_Server);
 				}
 			} 
 			catch (Exception) 
 			{
-				sb_status.Text = "Error while receiving!";
+				setStatus("Error while receiving!");
 			}
 			if (recvBytes == 0) 
 			{
@@ -1299,13 +1302,14 @@ namespace vcnet33_webioserver
 		{
 			try 
 			{
-				if (TCP_Server != null && TCP_Server.Connected) 
+				if (TCP_Server != null) 
 				{
-					TCP_Server.Shutdown(SocketShutdown.Both);
+					if (TCP_Server.Connected)
+						TCP_Server.Shutdown(SocketShutdown.Both);
 					TCP_Server.Close();
 					TCP_Server = null;
 				}
-				sb_status.Text = "no connection";
+				setStatus("no connection");
 
 				if (restartListener == true) 
 				{
@@ -1316,8 +1320,17 @@ namespace vcnet33_webioserver
 			} 
 			catch (Exception) 
 			{
-				sb_status.Text = "Error while disconnecting!";
+				setStatus("Error while disconnecting!");
 			}
+		}
+
+		// Socket callbacks hand the status to the UI thread, unless the form is closed.
+		private void setStatus(string text)
+		{
+			if (this.InvokeRequired && this.IsHandleCreated)
+				this.Invoke(new DelegateStatus(setStatus), text);
+			else
+				sb_status.Text = text;
 		}
 
 		private void Listendisable()
@@ -1433,7 +1446,7 @@ namespace vcnet33_webioserver
 			} 
 			catch (Exception) 
 			{
-				sb_status.Text = "Error while sending command!";
+				setStatus("Error while sending command!");
 			}
 		}
 
@@ -1569,6 +1582,9 @@ namespace vcnet33_webioserver
 				} 
 				catch (Exception) 
 				{
+					// a listener that could not bind or listen is closed again
+					if (TCP_Listener != null)
+						TCP_Listener.Close();
 					closeConnection();
 					sb_status.Text = "Error while starting listener!";
 				}
@@ -1595,5 +1611,6 @@ namespace vcnet33_webioserver
 		}
 
 		delegate void DelegateSub();
+		delegate void DelegateStatus(string text);
 	}
 }

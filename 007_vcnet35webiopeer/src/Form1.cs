@@ -14,6 +14,7 @@ namespace vcnet35_webiopeer
 		private string receiveString;
 
 		private delegate void DelegateSub();
+		private delegate void DelegateStatus(string text);
 
 
         public Form1()
@@ -90,7 +91,7 @@ namespace vcnet35_webiopeer
                     peer.BeginReceive(receiveBuffer, 0, 512, SocketFlags.None, new AsyncCallback(callback_receive), peer);
                 }
             }
-            catch (Exception) { sb_status.Text = "Error while receiving!"; }
+            catch (Exception) { setStatus("Error while receiving!"); }
 
             if (Anzahl == 0) closeConnection();
         }
@@ -104,14 +105,22 @@ namespace vcnet35_webiopeer
                     peer.Close();
                     peer = null;
                 }
-                sb_status.Text = "no connection";
+                setStatus("no connection");
                 // Invoke is needed because this method is also reached from the receive callback
                 // thread.
                 this.Invoke(new DelegateSub(bindenable));
 
     
             }
-            catch (Exception) { sb_status.Text = "Error while unbinding!"; }
+            catch (Exception) { setStatus("Error while unbinding!"); }
+        }
+
+        // Like bindenable, reached from the receive callback's thread; once the form is closed
+        // there is no window left to invoke on.
+        private void setStatus(string text)
+        {
+            if (this.InvokeRequired && this.IsHandleCreated) this.Invoke(new DelegateStatus(setStatus), text);
+            else sb_status.Text = text;
         }
 
         private void unbindenable()

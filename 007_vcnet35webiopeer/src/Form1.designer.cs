@@ -1191,6 +1191,7 @@ namespace vcnet35_webiopeer
             // Timer_polling
             // 
             this.Timer_polling.Enabled = true;
+            this.Timer_polling.Interval = 250;
             this.Timer_polling.Tick += new System.EventHandler(this.Timer_polling_Tick);
             // 
             // StatusStrip1
