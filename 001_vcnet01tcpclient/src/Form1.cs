@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Runtime;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace vcnet01_tcp_client
@@ -54,11 +52,7 @@ namespace vcnet01_tcp_client
 		{
 			if (this.components != null)
 			{
-				System.IDisposable disposable = this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 		
@@ -73,7 +67,6 @@ namespace vcnet01_tcp_client
 			this.tb_ip = new System.Windows.Forms.TextBox();
 			this.label4 = new System.Windows.Forms.Label();
 			this.sb_status = new System.Windows.Forms.ToolStripStatusLabel();
-			System.Windows.Forms.ToolStripItem[] statusItems = new System.Windows.Forms.ToolStripItem[] { this.sb_status };
 			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
 			this.tb_receive = new System.Windows.Forms.TextBox();
 			this.cb_CRLF = new System.Windows.Forms.CheckBox();
@@ -82,124 +75,95 @@ namespace vcnet01_tcp_client
 			this.statusStrip1.SuspendLayout();
 			this.SuspendLayout();
 			this.label3.AutoSize = true;
-			System.Drawing.Point label3Location = new System.Drawing.Point(12, 0x2e);
-			this.label3.Location = label3Location;
+			this.label3.Location = new System.Drawing.Point(12, 46);
 			this.label3.Name = "label3";
-			System.Drawing.Size label3Size = new System.Drawing.Size(0x38, 13);
-			this.label3.Size = label3Size;
-			this.label3.TabIndex = 0x18;
+			this.label3.Size = new System.Drawing.Size(56, 13);
+			this.label3.TabIndex = 24;
 			this.label3.Text = "Send Text";
 			this.label2.AutoSize = true;
-			System.Drawing.Point label2Location = new System.Drawing.Point(0xda, 5);
-			this.label2.Location = label2Location;
+			this.label2.Location = new System.Drawing.Point(218, 5);
 			this.label2.Name = "label2";
-			System.Drawing.Size label2Size = new System.Drawing.Size(0x1d, 13);
-			this.label2.Size = label2Size;
-			this.label2.TabIndex = 0x17;
+			this.label2.Size = new System.Drawing.Size(29, 13);
+			this.label2.TabIndex = 23;
 			this.label2.Text = "Port:";
 			this.label1.AutoSize = true;
-			System.Drawing.Point label1Location = new System.Drawing.Point(12, 5);
-			this.label1.Location = label1Location;
+			this.label1.Location = new System.Drawing.Point(12, 5);
 			this.label1.Name = "label1";
-			System.Drawing.Size label1Size = new System.Drawing.Size(0x3d, 13);
-			this.label1.Size = label1Size;
-			this.label1.TabIndex = 0x16;
+			this.label1.Size = new System.Drawing.Size(61, 13);
+			this.label1.TabIndex = 22;
 			this.label1.Text = "IP Address:";
 			this.bt_disconnect.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Bottom);
-			System.Drawing.Point disconnectLocation = new System.Drawing.Point(0x123, 0xce);
-			this.bt_disconnect.Location = disconnectLocation;
+			this.bt_disconnect.Location = new System.Drawing.Point(291, 206);
 			this.bt_disconnect.Name = "bt_disconnect";
-			System.Drawing.Size disconnectSize = new System.Drawing.Size(0x55, 0x19);
-			this.bt_disconnect.Size = disconnectSize;
-			this.bt_disconnect.TabIndex = 0x15;
+			this.bt_disconnect.Size = new System.Drawing.Size(85, 25);
+			this.bt_disconnect.TabIndex = 21;
 			this.bt_disconnect.Text = "Disconnect";
 			this.bt_disconnect.UseVisualStyleBackColor = true;
 			this.bt_disconnect.Enabled = false;
 			this.bt_disconnect.Click += new System.EventHandler(this.bt_disconnect_Click);
 			this.bt_send.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Top);
-			System.Drawing.Point sendLocation = new System.Drawing.Point(0x123, 0x41);
-			this.bt_send.Location = sendLocation;
+			this.bt_send.Location = new System.Drawing.Point(291, 65);
 			this.bt_send.Name = "bt_send";
-			System.Drawing.Size sendSize = new System.Drawing.Size(0x55, 0x18);
-			this.bt_send.Size = sendSize;
+			this.bt_send.Size = new System.Drawing.Size(85, 24);
 			this.bt_send.TabIndex = 20;
 			this.bt_send.Text = "Send";
 			this.bt_send.UseVisualStyleBackColor = true;
 			this.bt_send.Enabled = false;
 			this.bt_send.Click += new System.EventHandler(this.bt_send_Click);
 			this.bt_connect.Anchor = (System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Top);
-			System.Drawing.Point connectLocation = new System.Drawing.Point(0x123, 0x13);
-			this.bt_connect.Location = connectLocation;
+			this.bt_connect.Location = new System.Drawing.Point(291, 19);
 			this.bt_connect.Name = "bt_connect";
-			System.Drawing.Size connectSize = new System.Drawing.Size(0x55, 0x16);
-			this.bt_connect.Size = connectSize;
-			this.bt_connect.TabIndex = 0x13;
+			this.bt_connect.Size = new System.Drawing.Size(85, 22);
+			this.bt_connect.TabIndex = 19;
 			this.bt_connect.Text = "Connect";
 			this.bt_connect.UseVisualStyleBackColor = true;
 			this.bt_connect.Click += new System.EventHandler(this.bt_connect_Click);
-			System.Drawing.Point ipLocation = new System.Drawing.Point(15, 0x15);
-			this.tb_ip.Location = ipLocation;
+			this.tb_ip.Location = new System.Drawing.Point(15, 21);
 			this.tb_ip.Name = "tb_ip";
-			System.Drawing.Size ipSize = new System.Drawing.Size(0xc6, 20);
-			this.tb_ip.Size = ipSize;
+			this.tb_ip.Size = new System.Drawing.Size(198, 20);
 			this.tb_ip.TabIndex = 13;
 			this.label4.AutoSize = true;
-			System.Drawing.Point label4Location = new System.Drawing.Point(12, 0x57);
-			this.label4.Location = label4Location;
+			this.label4.Location = new System.Drawing.Point(12, 87);
 			this.label4.Name = "label4";
-			System.Drawing.Size label4Size = new System.Drawing.Size(0x47, 13);
-			this.label4.Size = label4Size;
-			this.label4.TabIndex = 0x19;
+			this.label4.Size = new System.Drawing.Size(71, 13);
+			this.label4.TabIndex = 25;
 			this.label4.Text = "Receive Text";
 			this.sb_status.Name = "sb_status";
-			System.Drawing.Size statusLabelSize = new System.Drawing.Size(0x4c, 0x11);
-			this.sb_status.Size = statusLabelSize;
+			this.sb_status.Size = new System.Drawing.Size(76, 17);
 			this.sb_status.Text = "not connected";
-			System.Drawing.Point statusStripLocation = new System.Drawing.Point(0, 0xf4);
-			this.statusStrip1.Items.AddRange(statusItems);
-			this.statusStrip1.Location = statusStripLocation;
+			this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.sb_status });
+			this.statusStrip1.Location = new System.Drawing.Point(0, 244);
 			this.statusStrip1.Name = "statusStrip1";
-			System.Drawing.Size statusStripSize = new System.Drawing.Size(0x187, 0x16);
-			this.statusStrip1.Size = statusStripSize;
-			this.statusStrip1.TabIndex = 0x12;
+			this.statusStrip1.Size = new System.Drawing.Size(391, 22);
+			this.statusStrip1.TabIndex = 18;
 			this.statusStrip1.Text = "statusStrip1";
 			this.tb_receive.Anchor = ((System.Windows.Forms.AnchorStyles.Right | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Top;
-			System.Drawing.Point receiveLocation = new System.Drawing.Point(14, 0x67);
-			this.tb_receive.Location = receiveLocation;
+			this.tb_receive.Location = new System.Drawing.Point(14, 103);
 			this.tb_receive.Multiline = true;
 			this.tb_receive.Name = "tb_receive";
 			this.tb_receive.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			System.Drawing.Size receiveSize = new System.Drawing.Size(0x101, 0x80);
-			this.tb_receive.Size = receiveSize;
-			this.tb_receive.TabIndex = 0x11;
+			this.tb_receive.Size = new System.Drawing.Size(257, 128);
+			this.tb_receive.TabIndex = 17;
 			this.cb_CRLF.AutoSize = true;
-			System.Drawing.Point crlfLocation = new System.Drawing.Point(0xda, 0x41);
-			this.cb_CRLF.Location = crlfLocation;
+			this.cb_CRLF.Location = new System.Drawing.Point(218, 65);
 			this.cb_CRLF.Name = "cb_CRLF";
-			System.Drawing.Size crlfSize = new System.Drawing.Size(0x35, 0x11);
-			this.cb_CRLF.Size = crlfSize;
-			this.cb_CRLF.TabIndex = 0x10;
+			this.cb_CRLF.Size = new System.Drawing.Size(53, 17);
+			this.cb_CRLF.TabIndex = 16;
 			this.cb_CRLF.Text = "CRLF";
 			this.cb_CRLF.UseVisualStyleBackColor = true;
-			System.Drawing.Point sendTextLocation = new System.Drawing.Point(14, 0x3e);
-			this.tb_send.Location = sendTextLocation;
+			this.tb_send.Location = new System.Drawing.Point(14, 62);
 			this.tb_send.Name = "tb_send";
-			System.Drawing.Size sendTextSize = new System.Drawing.Size(0xc6, 20);
-			this.tb_send.Size = sendTextSize;
+			this.tb_send.Size = new System.Drawing.Size(198, 20);
 			this.tb_send.TabIndex = 15;
 			this.tb_send.Text = "Message from client";
-			System.Drawing.Point portLocation = new System.Drawing.Point(0xda, 0x15);
-			this.tb_port.Location = portLocation;
+			this.tb_port.Location = new System.Drawing.Point(218, 21);
 			this.tb_port.Name = "tb_port";
-			System.Drawing.Size portSize = new System.Drawing.Size(0x35, 20);
-			this.tb_port.Size = portSize;
+			this.tb_port.Size = new System.Drawing.Size(53, 20);
 			this.tb_port.TabIndex = 14;
 			this.tb_port.Text = "8000";
-			System.Drawing.SizeF scaleDimensions = new System.Drawing.SizeF(6f, 13f);
-			this.AutoScaleDimensions = scaleDimensions;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			System.Drawing.Size clientSize = new System.Drawing.Size(0x187, 0x10a);
-			this.ClientSize = clientSize;
+			this.ClientSize = new System.Drawing.Size(391, 266);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label1);
@@ -266,7 +230,7 @@ namespace vcnet01_tcp_client
 				// Starts the receive loop that receiveCallback keeps going.
 				this.client.BeginReceive(this.buffer, 0, 0xff, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
 			}
-			catch (System.Exception exception)
+			catch (System.Exception)
 			{
 				this.disconnect();
 				this.SetStatus("Error while connecting!");
@@ -279,9 +243,9 @@ namespace vcnet01_tcp_client
 			try
 			{
 				socket = (System.Net.Sockets.Socket) iar.AsyncState;
-				int bytesSent = socket.EndSend(iar);
+				socket.EndSend(iar);
 			}
-			catch (System.Exception exception)
+			catch (System.Exception)
 			{
 				this.SetStatus("Error while sending");
 			}
@@ -294,21 +258,20 @@ namespace vcnet01_tcp_client
 			try
 			{
 				bytesRead = this.client.EndReceive(iar);
-				text = System.String.Empty;
 				// Only the bytes actually read are decoded, and ASCII turns any byte above 127
 				// into '?'.
 				text = System.Text.Encoding.ASCII.GetString(this.buffer, 0, bytesRead);
 				this.SetText(text);
 				// The whole 512-byte buffer is cleared before it is reused for the next read.
-				System.Array.Clear(this.buffer, 0, 0x200);
+				System.Array.Clear(this.buffer, 0, this.buffer.Length);
 				// Each completed read starts the next one, so receiving keeps going until a read
 				// fails or returns zero.
 				if (bytesRead > 0)
 				{
-					this.client.BeginReceive(this.buffer, 0, 0x200, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
+					this.client.BeginReceive(this.buffer, 0, this.buffer.Length, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(this.receiveCallback), this.client);
 				}
 			}
-			catch (System.Exception exception)
+			catch (System.Exception)
 			{
 				bytesRead = 0;
 			}
@@ -335,7 +298,7 @@ namespace vcnet01_tcp_client
 				this.client.Close();
 				this.SetStatus("not connected");
 			}
-			catch (System.Exception exception)
+			catch (System.Exception)
 			{
 				this.SetStatus("Not able to disconnect");
 			}
@@ -362,10 +325,7 @@ namespace vcnet01_tcp_client
 			// and Invoke waits until it finishes.
 			if (this.InvokeRequired)
 			{
-				System.Windows.Forms.Control control = this;
-				Form1.DelegateSetText setTextDelegate = new Form1.DelegateSetText(this.SetText);
-				System.Object[] args = new System.Object[] { receivetext };
-				control.Invoke(setTextDelegate, args);
+				this.Invoke(new Form1.DelegateSetText(this.SetText), new System.Object[] { receivetext });
 			}
 			else
 			{
@@ -378,10 +338,7 @@ namespace vcnet01_tcp_client
 			// Like SetText; once the form is closed it has no window left to invoke on.
 			if (this.InvokeRequired && this.IsHandleCreated)
 			{
-				System.Windows.Forms.Control control = this;
-				Form1.DelegateSetText setStatusDelegate = new Form1.DelegateSetText(this.SetStatus);
-				System.Object[] args = new System.Object[] { statustext };
-				control.Invoke(setStatusDelegate, args);
+				this.Invoke(new Form1.DelegateSetText(this.SetStatus), new System.Object[] { statustext });
 			}
 			else
 			{
@@ -389,14 +346,11 @@ namespace vcnet01_tcp_client
 			}
 		}
 		
-		private void SetButtons([MarshalAs(UnmanagedType.U1)] bool connectbt, [MarshalAs(UnmanagedType.U1)] bool sendbt, [MarshalAs(UnmanagedType.U1)] bool disconnectbt)
+		private void SetButtons(bool connectbt, bool sendbt, bool disconnectbt)
 		{
 			if (this.InvokeRequired)
 			{
-				System.Windows.Forms.Control control = this;
-				Form1.DelegateSetButtons setButtonsDelegate = new Form1.DelegateSetButtons(this.SetButtons);
-				System.Object[] args = new System.Object[] { connectbt, sendbt, disconnectbt };
-				control.Invoke(setButtonsDelegate, args);
+				this.Invoke(new Form1.DelegateSetButtons(this.SetButtons), new System.Object[] { connectbt, sendbt, disconnectbt });
 			}
 			else
 			{
@@ -411,7 +365,7 @@ namespace vcnet01_tcp_client
 			this.disconnect();
 		}
 		
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -434,7 +388,7 @@ namespace vcnet01_tcp_client
 			}
 		}
 
-		private delegate void DelegateSetButtons([MarshalAs(UnmanagedType.U1)] bool connectbt, [MarshalAs(UnmanagedType.U1)] bool sendbt, [MarshalAs(UnmanagedType.U1)] bool disconnectbt);
+		private delegate void DelegateSetButtons(bool connectbt, bool sendbt, bool disconnectbt);
 		
 		private delegate void DelegateSetText(string text);
 	}
