@@ -25,7 +25,6 @@ namespace vcnet02_tcp_server
   /// </summary>
   private void InitializeComponent()
   {
-   System.Windows.Forms.ToolStripItem[] toolStripItems1 = null;
    this.label4 = new System.Windows.Forms.Label();
    this.label3 = new System.Windows.Forms.Label();
    this.label2 = new System.Windows.Forms.Label();
@@ -113,7 +112,7 @@ namespace vcnet02_tcp_server
    //
    // statusStrip1
    //
-   this.statusStrip1.Items.AddRange(toolStripItems1 = new System.Windows.Forms.ToolStripItem[]
+   this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[]
    {
     this.sb_status});
    this.statusStrip1.Location = new System.Drawing.Point(0, 251);

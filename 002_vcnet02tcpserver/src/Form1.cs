@@ -24,7 +24,7 @@ namespace vcnet02_tcp_server
   private byte[] buffer;
   private void bt_listen_Click(object sender, System.EventArgs e)
   {
-   System.Net.IPEndPoint ipendpoint1 = null;
+   System.Net.IPEndPoint endPoint = null;
    if (tb_port.Text != "")
    {
     buffer = new byte[512];
@@ -35,10 +35,10 @@ namespace vcnet02_tcp_server
     try
     {
      // The port text must parse as an int from 0 to 65535, or this line throws.
-     ipendpoint1 = new System.Net.IPEndPoint(System.Net.IPAddress.Any, int.Parse(tb_port.Text));
-     Listen_Server.Bind(ipendpoint1);
+     endPoint = new System.Net.IPEndPoint(System.Net.IPAddress.Any, int.Parse(tb_port.Text));
+     Listen_Server.Bind(endPoint);
     }
-    catch (System.Exception System_Exception1)
+    catch (System.Exception)
     {
      sb_status.Text = "ERROR on binding socket";
      Listen_Server.Close();
@@ -51,7 +51,7 @@ namespace vcnet02_tcp_server
      // A backlog of one queues at most a single pending client.
      Listen_Server.Listen(1);
     }
-    catch (System.Exception System_Exception2)
+    catch (System.Exception)
     {
      sb_status.Text = "ERROR on Start Listening";
     }
@@ -72,7 +72,7 @@ namespace vcnet02_tcp_server
     // connection needs another Listen click.
     Listen_Server.Close();
    }
-   catch (System.Exception System_Exception3)
+   catch (System.Exception)
    {
     SetStatus("not connected");
    }
@@ -80,13 +80,13 @@ namespace vcnet02_tcp_server
 
   private void sendCallback(System.IAsyncResult ar)
   {
-   System.Net.Sockets.Socket socket1 = null;
+   System.Net.Sockets.Socket socket = null;
    try
    {
-    socket1 = (System.Net.Sockets.Socket)ar.AsyncState;
-    int i1 = socket1.EndSend(ar);
+    socket = (System.Net.Sockets.Socket)ar.AsyncState;
+    socket.EndSend(ar);
    }
-   catch (System.Exception System_Exception4)
+   catch (System.Exception)
    {
     SetStatus("Error while sending");
    }
@@ -95,26 +95,25 @@ namespace vcnet02_tcp_server
 
   private void receiveCallback(System.IAsyncResult ar)
   {
-   System.String string1 = null;
-   int i2;
+   System.String text = null;
+   int bytesRead;
    try
    {
-    i2 = Connection_Server.EndReceive(ar);
-    string1 = System.String.Empty;
-    // Only the i2 received bytes are decoded, and non-ASCII bytes come out as '?'.
-    string1 = System.Text.Encoding.ASCII.GetString(buffer, 0, i2);
-    SetText(string1);
-    System.Array.Clear(buffer, 0, 512);
-    if (i2 > 0)
-     Connection_Server.BeginReceive(buffer, 0, 512, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(receiveCallback), Connection_Server);
+    bytesRead = Connection_Server.EndReceive(ar);
+    // Only the received bytes are decoded, and non-ASCII bytes come out as '?'.
+    text = System.Text.Encoding.ASCII.GetString(buffer, 0, bytesRead);
+    SetText(text);
+    System.Array.Clear(buffer, 0, buffer.Length);
+    if (bytesRead > 0)
+     Connection_Server.BeginReceive(buffer, 0, buffer.Length, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(receiveCallback), Connection_Server);
    }
-   catch (System.Exception System_Exception5)
+   catch (System.Exception)
    {
-    i2 = 0;
+    bytesRead = 0;
    }
 
    // A zero count means the client closed its side, and a failed receive also lands here as zero.
-   if (i2 == 0 && Connection_Server.Connected)
+   if (bytesRead == 0 && Connection_Server.Connected)
    {
     disconnect();
    }
@@ -135,7 +134,7 @@ namespace vcnet02_tcp_server
     SetStatus("not connected");
     SetButtons(true, false, false);
    }
-   catch (System.Exception System_Exception6)
+   catch (System.Exception)
    {
     SetStatus("Not able to disconnect");
    }
@@ -143,12 +142,12 @@ namespace vcnet02_tcp_server
 
   private void bt_send_Click(object sender, System.EventArgs e)
   {
-   byte[] bytearray1 = null;
+   byte[] data = null;
    if (cb_CRLF.Checked)
-    bytearray1 = System.Text.Encoding.ASCII.GetBytes(tb_send.Text + "\r\n");
+    data = System.Text.Encoding.ASCII.GetBytes(tb_send.Text + "\r\n");
    else
-    bytearray1 = System.Text.Encoding.ASCII.GetBytes(tb_send.Text);
-   Connection_Server.BeginSend(bytearray1, 0, bytearray1.Length, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(sendCallback), Connection_Server);
+    data = System.Text.Encoding.ASCII.GetBytes(tb_send.Text);
+   Connection_Server.BeginSend(data, 0, data.Length, System.Net.Sockets.SocketFlags.None, new System.AsyncCallback(sendCallback), Connection_Server);
   }
 
   /// <summary>
