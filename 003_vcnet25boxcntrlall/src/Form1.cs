@@ -302,7 +302,7 @@ namespace vcnet25_boxcntrl_all
             this.receivedProperties = (boxcntrl)ByteConvert.ToStruct(this.receivebuffer, typeof(boxcntrl));
             //set Formular Text to the received settings
             //baudrate
-            this.co_baudrate.Text = ((baudTable)this.receivedProperties.getBaud()).ToString().Remove(0,1);
+            this.co_baudrate.Text = this.receivedProperties.getBaud().ToString().Remove(0,1);
             //parity
             if ((this.receivedProperties.bits & 0x08) == 0)
                 this.co_parity.Text = "none";
@@ -401,7 +401,7 @@ namespace vcnet25_boxcntrl_all
                 //creating array for receivebuffer of connected client
                 this.receivebuffer = new byte[30];
                 //start receiving new data (calles callback_readdata)
-                this.Tcp_Client.BeginReceive(this.receivebuffer, 0, 30, SocketFlags.None, new AsyncCallback(callback_readdata), this.Tcp_Client);
+                this.Tcp_Client.BeginReceive(this.receivebuffer, 0, this.receivebuffer.Length, SocketFlags.None, new AsyncCallback(callback_readdata), this.Tcp_Client);
 
                 //ask receiver for parameters
                 try
@@ -450,7 +450,7 @@ namespace vcnet25_boxcntrl_all
                     //clear buffer
                     Array.Clear(this.receivebuffer, 0, this.receivebuffer.Length);
                     //wait for new data (again callback to callback_readdata)
-                    this.Tcp_Client.BeginReceive(this.receivebuffer, 0, 30, SocketFlags.None, new AsyncCallback(callback_readdata), this.Tcp_Client);
+                    this.Tcp_Client.BeginReceive(this.receivebuffer, 0, this.receivebuffer.Length, SocketFlags.None, new AsyncCallback(callback_readdata), this.Tcp_Client);
                 }
                 catch (Exception)
                 {
@@ -505,7 +505,7 @@ namespace vcnet25_boxcntrl_all
                 byte baud = (byte)Enum.Parse(typeof(baudTable), "b"+ this.co_baudrate.SelectedItem);
 
                 //clear baudrate bits
-                myBoxctr.baud_fifo = (byte)(myBoxctr.baud_fifo & (byte)0xe0);
+                myBoxctr.baud_fifo = (byte)(myBoxctr.baud_fifo & 0xe0);
                 //set new baudrate
                 myBoxctr.baud_fifo = (byte)(myBoxctr.baud_fifo | baud);
                 //convert struct to byte array
@@ -560,8 +560,7 @@ namespace vcnet25_boxcntrl_all
             string[] names = Enum.GetNames(typeof(baudTable));
             for (int i = 0; i < names.Length; i++)
             {
-                string list = names[i];
-                this.co_baudrate.Items.Add((list.Remove(0,1)));
+                this.co_baudrate.Items.Add(names[i].Remove(0,1));
             }
             //addind parity
             this.co_parity.Items.Add("none");
@@ -598,10 +597,10 @@ namespace vcnet25_boxcntrl_all
                 myBoxctr = this.receivedProperties;
                 //Set new baudrate in struct
                 //Hex representation after number
-                byte baud = (byte)Enum.Parse(typeof(baudTable), "b" + (string)this.co_baudrate.SelectedItem);
+                byte baud = (byte)Enum.Parse(typeof(baudTable), "b" + this.co_baudrate.SelectedItem);
 
                 //clear baudrate bits
-                myBoxctr.baud_fifo = (byte)(myBoxctr.baud_fifo & (byte)0xe0);
+                myBoxctr.baud_fifo = (byte)(myBoxctr.baud_fifo & 0xe0);
                 //set new baudrate
                 myBoxctr.baud_fifo = (byte)(myBoxctr.baud_fifo | baud);
 
@@ -652,7 +651,7 @@ namespace vcnet25_boxcntrl_all
                 //set handshake flags
                 //reset stuff apart from data bit; a special handshake is kept as received
                 if (this.co_handshake.Text != "special")
-                    myBoxctr.f_flags = (ushort)(0xC300);
+                    myBoxctr.f_flags = 0xC300;
 
 
 

@@ -43,8 +43,7 @@ namespace vcnet25_boxcntrl_all
         {
             // Only the low five bits hold the baud code; the upper three bits are kept unchanged
             // on write. Example: 0x23 & 0x1f = 3, which is b9600.
-            baudTable baud = (baudTable)((byte)(this.baud_fifo & (byte)0x1f));
-            return baud;
+            return (baudTable)(this.baud_fifo & 0x1f);
         }
 
     }
