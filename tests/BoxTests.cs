@@ -186,7 +186,7 @@ namespace tests
             {
                 Type(form, "tb_sendData", "AT");
                 Get<CheckBox>(form, "cb_CRLF").Checked = true;
-                Click(form, "cb_sendData");
+                Click(form, "bt_sendData");
                 WaitFor(() => Get<TextBox>(form, "tb_receiveData").Text == "AT\r\n", "the echo");
             }
         }

@@ -43,7 +43,7 @@ namespace vcnet26_cs_terminal
         internal System.Windows.Forms.ToolStripStatusLabel sb_status;
         internal System.Windows.Forms.Label Label8;
         internal System.Windows.Forms.CheckBox cb_CRLF;
-        internal System.Windows.Forms.Button cb_sendData;
+        internal System.Windows.Forms.Button bt_sendData;
         internal System.Windows.Forms.Label Label6;
         internal System.Windows.Forms.Label Label5;
         internal System.Windows.Forms.Label Label4;
@@ -83,7 +83,7 @@ namespace vcnet26_cs_terminal
         {
             if (this.components != null)
             {
-              ((IDisposable)this.components).Dispose();
+              this.components.Dispose();
             }
         }
 
@@ -127,7 +127,7 @@ namespace vcnet26_cs_terminal
             this.sb_status = new System.Windows.Forms.ToolStripStatusLabel();
             this.Label8 = new System.Windows.Forms.Label();
             this.cb_CRLF = new System.Windows.Forms.CheckBox();
-            this.cb_sendData = new System.Windows.Forms.Button();
+            this.bt_sendData = new System.Windows.Forms.Button();
             this.Label6 = new System.Windows.Forms.Label();
             this.Label5 = new System.Windows.Forms.Label();
             this.Label4 = new System.Windows.Forms.Label();
@@ -259,16 +259,16 @@ namespace vcnet26_cs_terminal
             this.cb_CRLF.Text = "add CR LF";
             this.cb_CRLF.UseVisualStyleBackColor = true;
             // 
-            // cb_sendData
+            // bt_sendData
             // 
-            this.cb_sendData.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.cb_sendData.Location = new System.Drawing.Point(453, 68);
-            this.cb_sendData.Name = "cb_sendData";
-            this.cb_sendData.Size = new System.Drawing.Size(99, 23);
-            this.cb_sendData.TabIndex = 69;
-            this.cb_sendData.Text = "Send";
-            this.cb_sendData.UseVisualStyleBackColor = true;
-            this.cb_sendData.Click += new System.EventHandler(this.cb_sendData_Click);
+            this.bt_sendData.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.bt_sendData.Location = new System.Drawing.Point(453, 68);
+            this.bt_sendData.Name = "bt_sendData";
+            this.bt_sendData.Size = new System.Drawing.Size(99, 23);
+            this.bt_sendData.TabIndex = 69;
+            this.bt_sendData.Text = "Send";
+            this.bt_sendData.UseVisualStyleBackColor = true;
+            this.bt_sendData.Click += new System.EventHandler(this.bt_sendData_Click);
             // 
             // Label6
             // 
@@ -416,7 +416,7 @@ namespace vcnet26_cs_terminal
             this.Controls.Add(this.tb_sendData);
             this.Controls.Add(this.Label8);
             this.Controls.Add(this.cb_CRLF);
-            this.Controls.Add(this.cb_sendData);
+            this.Controls.Add(this.bt_sendData);
             this.Controls.Add(this.Label6);
             this.Controls.Add(this.Label5);
             this.Controls.Add(this.Label4);
@@ -503,7 +503,7 @@ namespace vcnet26_cs_terminal
                 ControlReceivebuffer = new byte[30];
                 //sofort nach dem Verbindungsaufbau wird auf dem ControlPort gelauscht
                 //sobald darauf Daten ankommen wird die Methode callback_readdata automatisch ausgelöst
-                ControlClient.BeginReceive(ControlReceivebuffer, 0, 30, 0, new AsyncCallback(callback_ControlConnection_readdata), ControlClient);
+                ControlClient.BeginReceive(ControlReceivebuffer, 0, ControlReceivebuffer.Length, 0, new AsyncCallback(callback_ControlConnection_readdata), ControlClient);
                 
                 //sendet einmal eine dummy Telegramm, so dass der Agt die Änderungen bzgl der V24-Verbindung sendet
                 try
@@ -572,7 +572,7 @@ namespace vcnet26_cs_terminal
 
                     //Array löschen damit nicht nach mehrmaligem empfang die Reste der Telegramme auf der V24-Schnittstelle erkannt und verarbeitet wird
                     Array.Clear(ControlReceivebuffer, 0, ControlReceivebuffer.Length);
-                    ControlClient.BeginReceive(ControlReceivebuffer, 0, 30, 0, new AsyncCallback(callback_ControlConnection_readdata), ControlClient);
+                    ControlClient.BeginReceive(ControlReceivebuffer, 0, ControlReceivebuffer.Length, 0, new AsyncCallback(callback_ControlConnection_readdata), ControlClient);
                 }
                 catch (Exception )
                 {
@@ -701,7 +701,7 @@ namespace vcnet26_cs_terminal
             // getBaud must return one of the codes above. For an undefined code, ToString yields
             // plain digits, and Remove(0,1) then drops the first digit. The resulting text matches
             // no item, so the DropDownList keeps its current selection.
-            co_baudrate.Text = ((baudTable)(receivedProperties.getBaud())).ToString().Remove(0, 1);
+            co_baudrate.Text = receivedProperties.getBaud().ToString().Remove(0, 1);
             // Bit 3 (value 8) means parity is enabled. Bit 4 (value 16) then picks even when set
             // and odd when clear, matching what bt_set_Click writes.
             if ((receivedProperties.bits & 8) == 0)
@@ -771,8 +771,7 @@ namespace vcnet26_cs_terminal
             // order follows the device codes.
             for (int i = 0; i < baudValues.Length; i++)
             {
-                string temp = baudValues[i];
-                co_baudrate.Items.Add((temp.Remove(0, 1)));
+                co_baudrate.Items.Add(baudValues[i].Remove(0, 1));
             }
             co_parity.Items.Add("none");
             co_parity.Items.Add("odd");
@@ -793,8 +792,7 @@ namespace vcnet26_cs_terminal
             // aus eingestellten Parametern wird ein byte-array an Informationen generiert
             // und über den Control-Socket gesendet
             boxcntrl sendProperties=null;
-            int selectedindex;
-            byte[] blib = null;
+            byte[] data = null;
                    
             try
             {
@@ -803,11 +801,11 @@ namespace vcnet26_cs_terminal
                 // control telegram has arrived, this is null and the first member access lands in
                 // the catch.
                 sendProperties = receivedProperties;
-                byte test_b = (byte)Enum.Parse(typeof(baudTable),"b" + co_baudrate.SelectedItem);
+                byte baud = (byte)Enum.Parse(typeof(baudTable),"b" + co_baudrate.SelectedItem);
                 // 224 keeps the top three bits and clears the low five, so only the baud code is
                 // replaced. For example, 0xE7 becomes 0xE0, and ORing in 3 (9600) gives 0xE3.
                 sendProperties.baud_fifo &= 224;
-                sendProperties.baud_fifo |= test_b;
+                sendProperties.baud_fifo |= baud;
                 
                 if (co_parity.Text == "none")
                 {
@@ -855,8 +853,7 @@ namespace vcnet26_cs_terminal
                     sendProperties.f_flags = 49920;
                 }
                 //hier das Handshake-Flag nach dem Index der ComboBox setzen
-                selectedindex = co_handshake.SelectedIndex;
-                switch (selectedindex)
+                switch (co_handshake.SelectedIndex)
                 {
                     case 0:
                         sendProperties.f_flags |= 12291;
@@ -874,8 +871,8 @@ namespace vcnet26_cs_terminal
                 // reading and writing.
                 sendProperties.commands = 2;
 
-                blib = ByteConvert.ToBytes(sendProperties, typeof(boxcntrl));
-                ControlClient.Send(blib, blib.Length, 0);
+                data = ByteConvert.ToBytes(sendProperties, typeof(boxcntrl));
+                ControlClient.Send(data, data.Length, 0);
             }
             catch (Exception)
             {
@@ -883,7 +880,7 @@ namespace vcnet26_cs_terminal
             } 
         }
 
-        private void cb_sendData_Click(object sender, EventArgs e)
+        private void bt_sendData_Click(object sender, EventArgs e)
         {
             // wird aufgerufen beim klicken des Send-Buttons
             // liest den Text aus der Textbox und sendet ihn über den Data-Socket
