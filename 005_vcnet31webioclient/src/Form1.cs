@@ -59,7 +59,7 @@ namespace vcnet31_webioclient
                 // Add delegate to enable activefunction
                 this.Invoke(new DelegateSub(disconnectenable));
                 receiveBuffer = new Byte[512];
-                TCP_Client.BeginReceive(receiveBuffer, 0, 512, SocketFlags.None, new AsyncCallback(callback_receive), TCP_Client);
+                TCP_Client.BeginReceive(receiveBuffer, 0, receiveBuffer.Length, SocketFlags.None, new AsyncCallback(callback_receive), TCP_Client);
             }
             catch (Exception)
             {
@@ -79,11 +79,11 @@ namespace vcnet31_webioclient
                     // Convert bytearray to string
                     receiveString = System.Text.Encoding.ASCII.GetString(receiveBuffer);
                     // Clear bytearray
-                    Array.Clear(receiveBuffer, 0, 512);
+                    Array.Clear(receiveBuffer, 0, receiveBuffer.Length);
                     this.Invoke(new DelegateSub(evaluateResponse));
                     // Zero bytes mean the device has closed; no further receive then
                     if (receivedBytes > 0)
-                        TCP_Client.BeginReceive(receiveBuffer, 0, 512, SocketFlags.None, new AsyncCallback(callback_receive), TCP_Client);
+                        TCP_Client.BeginReceive(receiveBuffer, 0, receiveBuffer.Length, SocketFlags.None, new AsyncCallback(callback_receive), TCP_Client);
                 }
             }
             catch (Exception)
@@ -144,8 +144,7 @@ namespace vcnet31_webioclient
         {
             try
             {
-                int conv = Convert.ToInt32(receiveString[0]);
-                switch (conv)
+                switch (receiveString[0])
                 {
                     case 'c':     //counter
                         if ((receiveString.Substring(7, 1) == "0") )
@@ -301,20 +300,16 @@ namespace vcnet31_webioclient
 
         private void bt_counter_read_Click(object sender, EventArgs e)
         {
-            Button bt = null;
-            bt = (Button)sender;
+            Button bt = (Button)sender;
             int conv = Int32.Parse(bt.Name.Substring(bt.Name.Length - 1, 1));
-            int idx = conv;
-            sendCmd("GET /counter" + idx + "?PW=" + ed_Password.Text + "&");
+            sendCmd("GET /counter" + conv + "?PW=" + ed_Password.Text + "&");
         }
 
         private void bt_counter_clear_Click(object sender, EventArgs e)
         {
-            Button bt = null;
-            bt = (Button)sender;
+            Button bt = (Button)sender;
             int conv = Int32.Parse(bt.Name.Substring(bt.Name.Length - 1, 1));
-            int idx = conv;
-            sendCmd("GET /counterclear" + idx + "?PW=" + ed_Password.Text + "&");
+            sendCmd("GET /counterclear" + conv + "?PW=" + ed_Password.Text + "&");
         }
 
         private void bt_disconnect_Click(object sender, EventArgs e)
