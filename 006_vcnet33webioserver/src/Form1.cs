@@ -1252,7 +1252,7 @@ namespace vcnet33_webioserver
 				this.Invoke(new DelegateSub(controlsenable));
 
 				receiveBuffer = new byte[512];
-				TCP_Server.BeginReceive(receiveBuffer,0,512,SocketFlags.None,new AsyncCallback(callback_receive),TCP_Server);
+				TCP_Server.BeginReceive(receiveBuffer,0,receiveBuffer.Length,SocketFlags.None,new AsyncCallback(callback_receive),TCP_Server);
 			
 				// read all outputs, on the UI thread that the password box belongs to
 				this.Invoke(new EventHandler(bt_outputs_read_Click), this, EventArgs.Empty);
@@ -1281,11 +1281,11 @@ namespace vcnet33_webioserver
 				{
 					recvBytes = TCP_Server.EndReceive(ar);
 					receiveString = Encoding.ASCII.GetString(receiveBuffer);
-					Array.Clear(receiveBuffer,0,512);
+					Array.Clear(receiveBuffer,0,receiveBuffer.Length);
 					this.Invoke(new DelegateSub(evaluateResponse));
 					// zero bytes: the device has closed, no further receive
 					if (recvBytes > 0)
-						TCP_Server.BeginReceive(receiveBuffer,0,512,SocketFlags.None,new AsyncCallback(callback_receive),TCP_Server);
+						TCP_Server.BeginReceive(receiveBuffer,0,receiveBuffer.Length,SocketFlags.None,new AsyncCallback(callback_receive),TCP_Server);
 				}
 			} 
 			catch (Exception) 
@@ -1358,12 +1358,12 @@ namespace vcnet33_webioserver
 		private void evaluateResponse()
 		{
 			int i;
-			int status, channel;
+			int count, channel;
 			char[] charSeparators = new char[] {';'};
 			string[] resultArray = null;
 			try 
 			{
-				switch (receiveString.Substring(0,1)[0])
+				switch (receiveString[0])
 				{
 					case 'c': 
 						// evaluate counter response
@@ -1379,10 +1379,10 @@ namespace vcnet33_webioserver
 						else
 						{
 							// individual counter
-							channel = (int.Parse(receiveString.Substring(7, (receiveString.IndexOf(";")-7)).ToString()));
-							status = (int.Parse(receiveString.Substring(receiveString.IndexOf(";")+1)));
+							channel = int.Parse(receiveString.Substring(7, receiveString.IndexOf(";")-7));
+							count = int.Parse(receiveString.Substring(receiveString.IndexOf(";")+1));
 
-							((TextBox)this.Controls.Find("ed_counter"+channel, true)[0]).Text = status.ToString();
+							((TextBox)this.Controls.Find("ed_counter"+channel, true)[0]).Text = count.ToString();
 						} 
 						break;
 
@@ -1452,8 +1452,7 @@ namespace vcnet33_webioserver
 
 		private void cb_output_Click(object sender, System.EventArgs e)
 		{
-			CheckBox cb = null;
-			cb = (CheckBox)sender;
+			CheckBox cb = (CheckBox)sender;
 			int output;
 
 			if (cb.Name.Length == 10) 
@@ -1499,9 +1498,8 @@ namespace vcnet33_webioserver
 		private void bt_counter_read_Click(object sender, System.EventArgs e)
 		{
 			// read one counter
-			Button bt = null;
+			Button bt = (Button)sender;
 			int channel;
-			bt = (Button)sender;
 
 			if (bt.Name.Length == 16) 
 			{
@@ -1518,9 +1516,8 @@ namespace vcnet33_webioserver
 		private void bt_counter_clear_Click(object sender, System.EventArgs e)
 		{
 			// clear one counter
-			Button bt = null;
+			Button bt = (Button)sender;
 			int channel;
-			bt = (Button)sender;
 
 			if (bt.Name.Length == 17) 
 			{
