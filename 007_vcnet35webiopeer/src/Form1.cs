@@ -51,7 +51,7 @@ namespace vcnet35_webiopeer
                     // The buffer and the socket are shared with callback_receive, so both must
                     // exist before BeginReceive starts.
                     receiveBuffer = new byte[512];
-                    peer.BeginReceive(receiveBuffer, 0, 512, SocketFlags.None, new AsyncCallback(callback_receive), peer);
+                    peer.BeginReceive(receiveBuffer, 0, receiveBuffer.Length, SocketFlags.None, new AsyncCallback(callback_receive), peer);
                     sb_status.Text = "Binded";
                     unbindenable();
 
@@ -80,7 +80,7 @@ namespace vcnet35_webiopeer
                     receiveString = System.Text.Encoding.ASCII.GetString(receiveBuffer);
                     // Cleared before the next receive so a shorter reply does not keep the tail of
                     // an earlier, longer one.
-                    Array.Clear(receiveBuffer, 0, 512);
+                    Array.Clear(receiveBuffer, 0, receiveBuffer.Length);
 
                     // Invoke blocks until evaluateResponse has read receiveString, so the next
                     // receive cannot overwrite it first.
@@ -88,7 +88,7 @@ namespace vcnet35_webiopeer
 
                     // Re-armed after every datagram; without this only the first reply would ever
                     // arrive.
-                    peer.BeginReceive(receiveBuffer, 0, 512, SocketFlags.None, new AsyncCallback(callback_receive), peer);
+                    peer.BeginReceive(receiveBuffer, 0, receiveBuffer.Length, SocketFlags.None, new AsyncCallback(callback_receive), peer);
                 }
             }
             catch (Exception) { setStatus("Error while receiving!"); }
@@ -137,8 +137,8 @@ namespace vcnet35_webiopeer
         }
 
         /// <summary>
-        /// Dispatches on the first character of the reply: 99 is 'c' (counters), 105 is 'i'
-        /// (inputs), 111 is 'o' (outputs). Any parse error is caught and only shown in the status
+        /// Dispatches on the first character of the reply: 'c' (counters), 'i' (inputs), 'o'
+        /// (outputs). Any parse error is caught and only shown in the status
         /// bar.
         /// </summary>
         private void evaluateResponse()
@@ -147,15 +147,14 @@ namespace vcnet35_webiopeer
             char[] delimiters = null;
             string[] parts = null;
 
-            delimiters = new char[1];
-            delimiters[0] = ';';
+            delimiters = new char[] { ';' };
 
             try
             {
 
-                switch ((int)receiveString.Substring(0, 1)[0])
+                switch (receiveString[0])
                 {
-                    case 99:
+                    case 'c':
                         // A ';' at index 7 marks the all-counters reply: parts[1] to parts[12]
                         // fill counters 0 to 11, so at least 13 fields are expected.
                         if (receiveString.IndexOf(";") == 7)
@@ -176,15 +175,15 @@ namespace vcnet35_webiopeer
                         }
                         break;
 
-                    case 105:
+                    case 'i':
                         // Four hex digits from index 6 form the input bitmask. For example "0005"
                         // gives 5, so bits 0 and 2 set inputs 0 and 2 and clear the rest.
-                        cnt = Convert.ToInt16(receiveString.Substring(6, 4), 16);
+                        int inputs = Convert.ToInt16(receiveString.Substring(6, 4), 16);
 
                         for (int i = 0; i < 12; i++)
                         {
                             // Bit i maps to checkbox cb_input{i}; only the low 12 bits are used.
-                            if ((cnt & (int)Math.Pow(2, i)) > 0)
+                            if ((inputs & (int)Math.Pow(2, i)) > 0)
                             {
                                 ((CheckBox)this.Controls.Find("cb_input" + i, true)[0]).Checked = true;
                             }
@@ -195,13 +194,13 @@ namespace vcnet35_webiopeer
                         }
                         break;
 
-                    case 111:
+                    case 'o':
                         // Same as the input mask, but the hex digits start at index 7.
-                        cnt = Convert.ToInt16(receiveString.Substring(7, 4), 16);
+                        int outputs = Convert.ToInt16(receiveString.Substring(7, 4), 16);
 
                         for (int i = 0; i < 12; i++)
                         {
-                            if ((cnt & (int)Math.Pow(2, i)) > 0)
+                            if ((outputs & (int)Math.Pow(2, i)) > 0)
                             {
                                 ((CheckBox)this.Controls.Find("cb_output" + i, true)[0]).Checked = true;
                             }
@@ -246,16 +245,15 @@ namespace vcnet35_webiopeer
 
         private void cb_output_Click(object sender, EventArgs e)
         {
-            CheckBox tmp = null;
+            CheckBox cb = (CheckBox)sender;
             int chan;
 
-            tmp = (CheckBox)sender;
             // "cb_output5" has 10 characters, so a one-digit channel is at index 9; "cb_output11"
             // holds two digits there.
-            if (tmp.Name.Length == 10) chan = int.Parse(tmp.Name.Substring(9, 1));
-            else chan = int.Parse(tmp.Name.Substring(9, 2));
+            if (cb.Name.Length == 10) chan = int.Parse(cb.Name.Substring(9, 1));
+            else chan = int.Parse(cb.Name.Substring(9, 2));
 
-            if (tmp.Checked)
+            if (cb.Checked)
             {
                 sendCmd("GET /outputaccess" + chan + "?PW=" + ed_Password.Text + "&State=ON&");
             }
@@ -288,27 +286,25 @@ namespace vcnet35_webiopeer
 
         private void bt_counter_read_Click(object sender, EventArgs e)
         {
-            Button tmp = null;
+            Button bt = (Button)sender;
             int chan;
 
-            tmp = (Button)sender;
             // "bt_counter_read5" has 16 characters, so the channel starts at index 15 and has one
             // or two digits.
-            if (tmp.Name.Length == 16) chan = int.Parse(tmp.Name.Substring(15, 1));
-            else chan = int.Parse(tmp.Name.Substring(15, 2));
+            if (bt.Name.Length == 16) chan = int.Parse(bt.Name.Substring(15, 1));
+            else chan = int.Parse(bt.Name.Substring(15, 2));
 
             sendCmd("GET /counter" + chan + "?PW=" + ed_Password.Text + "&");
         }
 
         private void bt_counter_clear_Click(object sender, EventArgs e)
         {
-            Button tmp = null;
+            Button bt = (Button)sender;
             int chan;
 
-            tmp = (Button)sender;
             // "bt_counter_clear5" has 17 characters, so the channel starts at index 16.
-            if (tmp.Name.Length == 17) chan = int.Parse(tmp.Name.Substring(16, 1));
-            else chan = int.Parse(tmp.Name.Substring(16, 2));
+            if (bt.Name.Length == 17) chan = int.Parse(bt.Name.Substring(16, 1));
+            else chan = int.Parse(bt.Name.Substring(16, 2));
 
             sendCmd("GET /counterclear" + chan + "?PW=" + ed_Password.Text + "&");
         }
