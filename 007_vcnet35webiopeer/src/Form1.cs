@@ -138,8 +138,7 @@ namespace vcnet35_webiopeer
 
         /// <summary>
         /// Dispatches on the first character of the reply: 'c' (counters), 'i' (inputs), 'o'
-        /// (outputs). Any parse error is caught and only shown in the status
-        /// bar.
+        /// (outputs). Any parse error is caught and only shown in the status bar.
         /// </summary>
         private void evaluateResponse()
         {
