@@ -211,6 +211,8 @@ namespace tests
                 Click(form, "bt_disconnect");
                 Assert.Equal("No Connection", Status(form));
                 Assert.False(Get<Button>(form, "bt_set").Enabled);
+                // A user's pause: the closed sockets' last callbacks run before Connect is clicked.
+                Pump(200);
                 Click(form, "bt_connect");
                 WaitFor(() => Status(form) == "Connected to 127.0.0.1:" + box.DataPort, "the second connection");
             }

@@ -15,7 +15,8 @@ namespace tests
             Type(client, "tb_ip", "127.0.0.1");
             Type(client, "tb_port", port.ToString());
             Click(client, "bt_connect");
-            WaitFor(() => Status(client) == "Connected!" && Status(server) == "connected", "the connection");
+            // The status shows first; the buttons follow in a second call to the UI thread.
+            WaitFor(() => Status(client) == "Connected!" && Get<Button>(client, "bt_send").Enabled && Status(server) == "connected", "the connection");
             return client;
         }
 

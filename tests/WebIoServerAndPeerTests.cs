@@ -77,6 +77,8 @@ namespace tests
             WebIo webIo = new WebIo(12, Password);
             webIo.StartClient("127.0.0.1", port);
             WaitFor(() => Status(form) == "connected" && Get<GroupBox>(form, "gb_io").Enabled, "the device to connect");
+            // The form reads the outputs and counters on connect; a user's first click comes after.
+            Pump(150);
             return webIo;
         }
 
